@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace MenuScriptleri.AyarlarScripts.Kurallar
+{
+    public class CipHesaplamaAc : MonoBehaviour
+    {
+        public Sprite InaktifButton;
+        public Sprite AktifButton;
+
+        public GameObject DrarilorBatakSekmesi;
+        public GameObject KartlarSekmesi;
+        public GameObject IhaleElSekmesi;
+        public GameObject BatmakSekmesi;
+        public GameObject KozSekmesi;
+        public GameObject OynanisSekmesi;
+        public GameObject CipHesaplamaSekmesi;
+        public GameObject OyunTurleriSekmesi;
+
+        public GameObject KartlarButton;
+        public GameObject IhaleElButton;
+        public GameObject BatmakButton;
+        public GameObject KozButton;
+        public GameObject OynanisButton;
+        public GameObject DrarilorBatakButton;
+        public GameObject OyunTurleriButton;
+
+        void OnMouseUpAsButton()
+        {
+            gameObject.GetComponent<Image>().sprite = AktifButton;
+            gameObject.transform.GetChild(0).GetComponent<Text>().color = Color.white;
+            KartlarButton.GetComponent<Image>().sprite = InaktifButton;
+            IhaleElButton.GetComponent<Image>().sprite = InaktifButton;
+            BatmakButton.GetComponent<Image>().sprite = InaktifButton;
+            KozButton.GetComponent<Image>().sprite = InaktifButton;
+            OynanisButton.GetComponent<Image>().sprite = InaktifButton;
+            DrarilorBatakButton.GetComponent<Image>().sprite = InaktifButton;
+            OyunTurleriButton.GetComponent<Image>().sprite = InaktifButton;
+
+            CipHesaplamaSekmesi.SetActive(true);
+
+            DrarilorBatakSekmesi.SetActive(false);
+            KartlarSekmesi.SetActive(false);
+            IhaleElSekmesi.SetActive(false);
+            BatmakSekmesi.SetActive(false);
+            KozSekmesi.SetActive(false);
+            OynanisSekmesi.SetActive(false);
+            OyunTurleriSekmesi.SetActive(false);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace MenuScriptleri.IzleKazan {
+    public class Kapat : MonoBehaviour {
+        private void OnMouseUpAsButton() {
+            transform.parent.gameObject.SetActive(false);
+        }
+    }
+}

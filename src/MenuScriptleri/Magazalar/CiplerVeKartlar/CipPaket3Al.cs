@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace MenuScriptleri.Magazalar.CiplerVeKartlar {
+    public class CipPaket3Al : MonoBehaviour {
+        public GameObject OnayEkrani;
+        private const int Cip = 200000;
+        private const int Tas = 1350;
+
+        private void OnMouseUpAsButton() {
+            var onay = OnayEkrani.transform.GetChild(4).gameObject.GetComponent<IslemiOnayla>();
+            onay.Cip = Cip;
+            onay.Tas = Tas;
+            onay.UrunTuru = "cip";
+            OnayEkrani.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace OyunEkraniScriptleri.Arkadaslik
+{
+    public class OyuncuFuid : MonoBehaviour
+    {
+        public int Id;
+        public string Fuid;
+    }
+}

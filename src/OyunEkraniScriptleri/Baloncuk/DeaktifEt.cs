@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace OyunEkraniScriptleri.Baloncuk
+{
+    public class DeaktifEt : MonoBehaviour
+    {
+        public void BeniDeaktifEt()
+        {
+            gameObject.SetActive(false);
+        }
+
+    }
+}

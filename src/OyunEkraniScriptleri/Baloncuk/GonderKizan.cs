@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace OyunEkraniScriptleri.Baloncuk
+{
+    public class GonderKizan : MonoBehaviour
+    {
+        public GameObject Gulen, Aglayan, Kizan, Onaylayan, YaziliBen, BaloncukPenceresi;
+        public GameObject Ses, Scripts, BenimKartlarim;
+        void OnMouseUpAsButton()
+        {
+            if (!Gulen.activeInHierarchy && !Aglayan.activeInHierarchy && !Kizan.activeInHierarchy && !Onaylayan.activeInHierarchy && !YaziliBen.activeInHierarchy)
+            {
+                Kizan.SetActive(true);
+                Ses.GetComponent<AudioSource>().Play();
+                Scripts.GetComponent<PhotonView>().photonView.RPC("SmileyGonder", PhotonTargets.Others, 2, Scripts.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum);
+            }
+            BaloncukPenceresi.SetActive(false);
+            BenimKartlarim.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace OyunEkraniScriptleri.Esli.Ihaleler
+{
+    public class IhalePas : MonoBehaviour {
+
+        public GameObject ScriptsObjesi;
+
+        private void OnMouseUpAsButton()
+        {
+            ScriptsObjesi.GetComponent<IhalePaneli>().IhaleyeGir(0);
+        }
+    }
+}
