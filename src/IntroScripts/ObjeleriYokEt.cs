@@ -1,8 +1,9 @@
 /*
  * When the scene starts, destroys the scene objects named KullaniciBilgileri, Ses_Click and
- * Ses_Muzik, each only if a lookup by that name finds it.
+ * Ses_Muzik, each only if a lookup by that name finds it, then moves on to the loading screen.
  */
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace IntroScripts
 {
@@ -22,6 +23,7 @@ namespace IntroScripts
             {
                 Destroy(GameObject.Find("Ses_Muzik"));
             }
+            SceneManager.LoadScene(1);
         }
     }
 }

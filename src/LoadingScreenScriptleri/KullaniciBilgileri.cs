@@ -45,23 +45,7 @@ namespace LoadingScreenScriptleri
             }
             else
             {
-                Ben.Cip = PlayerPrefs.GetInt("MCip");
-                Ben.Tas = PlayerPrefs.GetInt("MTas");
-                Ben.Tecrube = PlayerPrefs.GetInt("MTecrube");
-                Ben.KazanilanOyun = PlayerPrefs.GetInt("MKazanilanOyun");
-                Ben.BatilanOyun = PlayerPrefs.GetInt("MBatilanOyun");
-                Ben.ToplamOyun = PlayerPrefs.GetInt("MToplamOyun");
-                Ben.SkinKraliyet = Convert.ToBoolean(PlayerPrefs.GetString("MSkinKraliyet"));
-                Ben.SkinSuratlar = Convert.ToBoolean(PlayerPrefs.GetString("MSkinSuratlar"));
-                Ben.B_IlkOyunTekli = Convert.ToBoolean(PlayerPrefs.GetString("MBIlkOyunTekli"));
-                Ben.B_CizmeTekli = Convert.ToBoolean(PlayerPrefs.GetString("MBCizmeTekli"));
-                Ben.B_IlkAlisveris = Convert.ToBoolean(PlayerPrefs.GetString("MBIlkAlisveris"));
-                Ben.B_CK_IlkOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_IlkOdul"));
-                Ben.B_CK_IkinciOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_IkinciOdul"));
-                Ben.B_CK_UcuncuOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_UcuncuOdul"));
-                Ben.B_OK_IlkOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_IlkOdul"));
-                Ben.B_OK_IkinciOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_IkinciOdul"));
-                Ben.B_OK_UcuncuOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_UcuncuOdul"));
+                MisafirBilgileriniOku();
 
                 GameObject scripts = GameObject.Find("Scripts");
                 scripts.GetComponent<KullaniciBasarilari>().Ben = Ben;
@@ -70,6 +54,32 @@ namespace LoadingScreenScriptleri
                 scripts.GetComponent<AnaMenuBilgileri>().AnaMenuBilgileriniYerlestir();
                 scripts.GetComponent<AyarlarMenu>().AyarlariUygula(Ayarlar, Ben.SkinKraliyet, Ben.SkinSuratlar);
             }
+        }
+
+        /// <summary>
+        /// Reads a guest's figures and reward flags from the M... PlayerPrefs keys into Ben.
+        /// </summary>
+        internal void MisafirBilgileriniOku()
+        {
+            Ben.Cip = PlayerPrefs.GetInt("MCip");
+            Ben.Tas = PlayerPrefs.GetInt("MTas");
+            Ben.Tecrube = PlayerPrefs.GetInt("MTecrube");
+            Ben.KazanilanOyun = PlayerPrefs.GetInt("MKazanilanOyun");
+            Ben.BatilanOyun = PlayerPrefs.GetInt("MBatilanOyun");
+            Ben.ToplamOyun = PlayerPrefs.GetInt("MToplamOyun");
+            Ben.SkinKraliyet = Convert.ToBoolean(PlayerPrefs.GetString("MSkinKraliyet"));
+            Ben.SkinSuratlar = Convert.ToBoolean(PlayerPrefs.GetString("MSkinSuratlar"));
+            Ben.B_IlkOyunTekli = Convert.ToBoolean(PlayerPrefs.GetString("MBIlkOyunTekli"));
+            Ben.B_CizmeTekli = Convert.ToBoolean(PlayerPrefs.GetString("MBCizmeTekli"));
+            Ben.B_IlkAlisveris = Convert.ToBoolean(PlayerPrefs.GetString("MBIlkAlisveris"));
+            Ben.B_CK_IlkOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_IlkOdul"));
+            Ben.B_CK_IkinciOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_IkinciOdul"));
+            Ben.B_CK_UcuncuOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBCK_UcuncuOdul"));
+            Ben.B_OK_IlkOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_IlkOdul"));
+            Ben.B_OK_IkinciOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_IkinciOdul"));
+            Ben.B_OK_UcuncuOdul = Convert.ToBoolean(PlayerPrefs.GetString("MBOK_UcuncuOdul"));
+            Ben.B_CizmeEsli = Convert.ToBoolean(PlayerPrefs.GetString("MBCizmeEsli"));
+            Ben.B_IlkOyunEsli = Convert.ToBoolean(PlayerPrefs.GetString("MBIlkOyunEsli"));
         }
 
         IEnumerator WaitForRequest(WWW www)

@@ -28,7 +28,7 @@ namespace OyunEkraniScriptleri.Esli
         internal Card2 YerdekiKart3 = new Card2();
         internal Card2 YerdekiKart4 = new Card2();
         
-        protected Sprite AtilanKartResmi = new Sprite();
+        protected Sprite AtilanKartResmi = null;
         public GameObject SagAtilan;
         public GameObject UstAtilan;
         public GameObject SolAtilan;

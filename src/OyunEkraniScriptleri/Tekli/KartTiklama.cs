@@ -4,7 +4,6 @@ using UnityEngine;
 using KullaniciTanimliScriptler;
 using UnityEngine.UI;
 using System.Linq;
-using Stores;
 
 
 namespace OyunEkraniScriptleri.Tekli

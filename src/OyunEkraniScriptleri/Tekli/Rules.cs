@@ -1,4 +1,3 @@
-using MyExtensions.Extensions;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -28,7 +27,7 @@ namespace OyunEkraniScriptleri.Tekli
         protected List<byte> SinekKalanlar = new List<byte> { 14, 13, 12, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
         protected List<byte> KupaKalanlar = new List<byte> { 14, 13, 12, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
         protected List<byte> KaroKalanlar = new List<byte> { 14, 13, 12, 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
-        protected Sprite AtilanKartResmi = new Sprite();
+        protected Sprite AtilanKartResmi = null;
         public GameObject SagAtilan;
         public GameObject UstAtilan;
         public GameObject SolAtilan;
