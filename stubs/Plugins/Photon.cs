@@ -453,7 +453,9 @@ public static class PhotonNetwork
                 break;
             case "props":
                 if (current.players.TryGetValue((int)d[0], out PhotonPlayer changed))
-                    foreach (var kv in (Dictionary<object, object>)d[1]) changed.CustomProperties[kv.Key] = kv.Value;
+                    foreach (var kv in (Dictionary<object, object>)d[1])
+                        if (kv.Value == null) changed.CustomProperties.Remove(kv.Key);
+                        else changed.CustomProperties[kv.Key] = kv.Value;
                 break;
             case "room":
                 current.SetFlags((bool)d[0], (bool)d[1]);

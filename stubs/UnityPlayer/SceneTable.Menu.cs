@@ -24,6 +24,19 @@ bind ProfilBilgileri.Fotograf: ProfilEkrani/Fotograf
 bind ProfilBilgileri.TecrubeResmi: ProfilEkrani/TecrubeResmi
 bind ProfilBilgileri.AdSoyadText: ProfilEkrani/AdSoyadText
 bind ProfilBilgileri.CipText: ProfilEkrani/CipText
+HemenOyna: HemenOyna
+HemenOyna/OynaEkrani [inactive]
+HemenOyna/OynaEkrani/TekliOyna: TekliOyna
+HemenOyna/OynaEkrani/EsliOyna: EsliOyna
+RakipAraniyor [inactive]: RakipAranirkenArkadaslarIptal
+RakipAraniyor/RakipAramaIptal: RakipAramaIptal
+OyunBasliyorKarartma [inactive]: OyunEkraninaGecis
+on OyunBasliyorKarartma: OyunEkraninaGecis.SahneyiYukle 1
+bind PunManager.HemenOynaButton: HemenOyna
+bind PunManager.RakipAraniyorIptalButton: RakipAraniyor/RakipAramaIptal
+bind PunManager.TextAdSoyad: UstBar/AdSoyadText
+bind PunManager.Cip: UstBar/CipText
+bind PunManager.Tas: UstBar/TasText
 ";
     }
 }
