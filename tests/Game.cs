@@ -8,6 +8,9 @@ using System.Text.Json;
 using UnityPlayer;
 using Xunit;
 
+// The Photon cloud is one per process (DESIGN.md): games run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     public sealed class Game : IDisposable
@@ -37,6 +40,7 @@ namespace Tests
         public Game(Options o)
         {
             options = o;
+            PhotonCloud.Cloud.Reset();
             Server = new GameServer.Server(new GameServer.Store());
             o.Setup?.Invoke(Server);
             Server.Start();

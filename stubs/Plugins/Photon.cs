@@ -5,12 +5,12 @@
 //   device gets OnFailedToConnectToPhoton instead.
 // - Callbacks go by name to every MonoBehaviour of active objects, as PUN does (a method of that name
 //   taking the callback's arguments, else one taking none), on the next frame; the cloud's news is
-//   delivered in arrival order by the object "PhotonMono" (kept across scene loads).
+//   delivered in arrival order by the hidden object "PhotonMono" (kept across scene loads).
 // - RPC: All runs here inside the call, then on the others next frame; AllViaServer reaches every
 //   device (this one too) next frame, in send order; Others skips the sender; to a PhotonPlayer only
 //   that device. A view is known across devices by its object's name; the handler is a [PunRPC] method
 //   of any script on that object with exactly the argument types sent. isMessageQueueRunning = false
-//   holds what arrives until it is true again.
+//   holds what arrives until it is true again. Out of a room an RPC is not sent (an error is logged).
 using System;
 using System.Collections.Generic;
 using System.Linq;
