@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using UnityPlayer;
 using Xunit;
 
@@ -59,11 +60,20 @@ namespace Tests
             return session;
         }
 
-        /// <summary>Quits and starts the game again on the same devices' data.</summary>
-        public void Restart()
+        /// <summary>Quits and starts the game again on the same devices' data; the given keys are
+        /// written into device 1's PlayerPrefs file meanwhile.</summary>
+        public void Restart(params (string Key, object Value)[] prefs)
         {
             Session.Execute("quit");
             Session.Dispose();
+            if (prefs.Length > 0)
+            {
+                string file = Path.Combine(dir, "1", "PlayerPrefs.json");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                JsonObject all = File.Exists(file) ? JsonNode.Parse(File.ReadAllText(file)).AsObject() : new JsonObject();
+                foreach (var (key, value) in prefs) all[key] = JsonSerializer.SerializeToNode(value);
+                File.WriteAllText(file, all.ToJsonString());
+            }
             Session = Open();
         }
 

@@ -90,7 +90,7 @@ namespace UnityEngine.StandIn
         internal string name;
         internal readonly List<SceneEntry> entries = new List<SceneEntry>();
         internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
-        // "Type.Field" -> object path, where two scripts name different objects alike.
+        // "Type.Field" (or "Namespace.Type.Field") -> object path, where two scripts name different objects alike.
         internal readonly Dictionary<string, string> bindings = new Dictionary<string, string>();
     }
 
@@ -262,11 +262,12 @@ namespace UnityEngine.StandIn
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.IsNotSerialized) continue;
                     if (f.IsInitOnly || f.GetValue(mb) != null) continue;
                     string objectName = f.Name.EndsWith("Objesi") && f.Name.Length > 6 ? f.Name.Substring(0, f.Name.Length - 6) : f.Name;
                     string bound = null;
-                    activeScene?.bindings.TryGetValue(t.Name + "." + f.Name, out bound);
+                    if (activeScene != null && !activeScene.bindings.TryGetValue(t.FullName + "." + f.Name, out bound))
+                        activeScene.bindings.TryGetValue(t.Name + "." + f.Name, out bound);
                     if (f.FieldType == typeof(GameObject))
                         f.SetValue(mb, bound != null ? ByPath(bound) : SceneObject(objectName));
                     else if (f.FieldType == typeof(Sprite))

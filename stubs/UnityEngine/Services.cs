@@ -224,7 +224,8 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
     }
 
-    /// <summary>A real HTTP request, done when the WWW is created.</summary>
+    /// <summary>A real HTTP request, done when the WWW is created; as over a network, it counts as done
+    /// (isDone, the end of a yield) from the next frame on.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -269,8 +270,9 @@ namespace UnityEngine
         public string error { get; }
         public string text { get { return Encoding.UTF8.GetString(body); } }
         public byte[] bytes { get { return body; } }
-        public bool isDone { get { return true; } }
-        public override bool keepWaiting { get { return false; } }
+        private readonly int frame = Runtime.Current.frameCount;
+        public bool isDone { get { return Runtime.Current.frameCount > frame; } }
+        public override bool keepWaiting { get { return !isDone; } }
 
         public void LoadImageIntoTexture(Texture2D texture) { texture.LoadImage(body); }
 
