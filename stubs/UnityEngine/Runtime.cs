@@ -164,7 +164,8 @@ namespace UnityEngine.StandIn
             // found even while it is hidden.
             GameObject made = named.FirstOrDefault(g => g.blank);
             if (made != null) return made;
-            if (named.Length > 0) return null;
+            // A copy made at run time ("(Clone)") is no scene object: none there means none.
+            if (named.Length > 0 || name.EndsWith("(Clone)")) return null;
             return MakeBlank(name);
         }
 
@@ -522,7 +523,8 @@ namespace UnityEngine.StandIn
             if (activeScene == null) return;
             foreach (AnimationEvent e in activeScene.events.Where(e => e.objectName == g.name))
             {
-                MonoBehaviour target = AllObjects().SelectMany(o => o.components).OfType<MonoBehaviour>()
+                // The animated object's own script first, as its animation calls it.
+                MonoBehaviour target = new[] { g }.Concat(AllObjects()).SelectMany(o => o.components).OfType<MonoBehaviour>()
                     .FirstOrDefault(c => c.GetType().Name == e.type || c.GetType().FullName == e.type);
                 if (target != null) invokes.Add(new InvokeState { owner = target, method = e.method, at = time + e.delay });
             }

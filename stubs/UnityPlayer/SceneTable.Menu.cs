@@ -250,7 +250,7 @@ OylamaEkrani/OyVer: OyVer
 OylamaEkrani/BirDahaSorma: BirDahaSorma
 OylamaEkrani/OylamaKapat: OylamaKapat
 CikisEkrani [inactive]
-CikisEkrani/CikisEkraniKapat: CikisEkraniKapat
+CikisEkrani/CikisEkraniKapat: MenuScriptleri.PencereAcilislari.CikisEkraniKapat
 CikisEkrani/OyundanCik: OyundanCik
 BonusEkrani [inactive]
 BonusEkrani/BonusEkrani.0

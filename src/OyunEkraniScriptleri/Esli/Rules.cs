@@ -2578,6 +2578,7 @@ namespace OyunEkraniScriptleri.Esli
         internal void KartlarimiVeKozuAl()
         {
             BenimKartlarim = GetComponent<Main>().BenimKartlarim;
+            EsiminKartlari = GetComponent<Main>().EsiminKartlari;
             Koz = GetComponent<Rpc>().Koz;
         }
 

@@ -373,8 +373,8 @@ namespace OyunEkraniScriptleri.Esli
 
             if (GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum == IhaleKazananOyuncu)
             {
-                GetComponent<Rules>().SiraBende();
-                GetComponent<Rules>().BirinciAtan();
+                GetComponent<Rules>().SiraBende(true);
+                GetComponent<Rules>().BirinciAtan(true);
             }
             else
             {
@@ -521,24 +521,24 @@ namespace OyunEkraniScriptleri.Esli
 
             if (GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum == SimdiOynayacakOyuncu)
             {
-                GetComponent<Rules>().SiraBende();
+                GetComponent<Rules>().SiraBende(true);
                 if (!GetComponent<Rules>().ElActim)
                 {
                     if (GetComponent<Rules>().YerdekiKart1.Type == "bos")
                     {
-                        GetComponent<Rules>().BirinciAtan();
+                        GetComponent<Rules>().BirinciAtan(true);
                     }
                     else if (GetComponent<Rules>().YerdekiKart2.Type == "bos")
                     {
-                        GetComponent<Rules>().IkinciAtan();
+                        GetComponent<Rules>().IkinciAtan(true);
                     }
                     else if (GetComponent<Rules>().YerdekiKart3.Type == "bos")
                     {
-                        GetComponent<Rules>().UcuncuAtan();
+                        GetComponent<Rules>().UcuncuAtan(true);
                     }
                     else if (GetComponent<Rules>().YerdekiKart4.Type == "bos")
                     {
-                        GetComponent<Rules>().DorduncuAtan();
+                        GetComponent<Rules>().DorduncuAtan(true);
                     }
                 }
                 else

@@ -503,281 +503,290 @@ namespace OyunEkraniScriptleri.Tekli
             int posX = -555;
             foreach (string kart in kartlarim)
             {
-                GameObject kartObjesi = Instantiate(Kart, new Vector2(0, 0), Quaternion.identity);
-                kartObjesi.GetComponent<Card>().PlayerNo = (byte)PhotonNetwork.player.ID;
-                kartObjesi.transform.SetParent(CanvasOyunBenimKartlarim.transform, false);
-                kartObjesi.SetActive(false);
-                switch (kart)
-                {
-                    case "maca2":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 2;
-                        kartObjesi.GetComponent<Image>().sprite = Maca2;
-                        break;
-                    case "maca3":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 3;
-                        kartObjesi.GetComponent<Image>().sprite = Maca3;
-                        break;
-                    case "maca4":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 4;
-                        kartObjesi.GetComponent<Image>().sprite = Maca4;
-                        break;
-                    case "maca5":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 5;
-                        kartObjesi.GetComponent<Image>().sprite = Maca5;
-                        break;
-                    case "maca6":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 6;
-                        kartObjesi.GetComponent<Image>().sprite = Maca6;
-                        break;
-                    case "maca7":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 7;
-                        kartObjesi.GetComponent<Image>().sprite = Maca7;
-                        break;
-                    case "maca8":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 8;
-                        kartObjesi.GetComponent<Image>().sprite = Maca8;
-                        break;
-                    case "maca9":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 9;
-                        kartObjesi.GetComponent<Image>().sprite = Maca9;
-                        break;
-                    case "maca10":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 10;
-                        kartObjesi.GetComponent<Image>().sprite = Maca10;
-                        break;
-                    case "maca11":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 11;
-                        kartObjesi.GetComponent<Image>().sprite = MacaJ;
-                        break;
-                    case "maca12":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 12;
-                        kartObjesi.GetComponent<Image>().sprite = MacaQ;
-                        break;
-                    case "maca13":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 13;
-                        kartObjesi.GetComponent<Image>().sprite = MacaK;
-                        break;
-                    case "maca14":
-                        kartObjesi.GetComponent<Card>().Type = Maca;
-                        kartObjesi.GetComponent<Card>().No = 14;
-                        kartObjesi.GetComponent<Image>().sprite = MacaAs;
-                        break;
-                    case "karo2":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 2;
-                        kartObjesi.GetComponent<Image>().sprite = Karo2;
-                        break;
-                    case "karo3":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 3;
-                        kartObjesi.GetComponent<Image>().sprite = Karo3;
-                        break;
-                    case "karo4":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 4;
-                        kartObjesi.GetComponent<Image>().sprite = Karo4;
-                        break;
-                    case "karo5":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 5;
-                        kartObjesi.GetComponent<Image>().sprite = Karo5;
-                        break;
-                    case "karo6":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 6;
-                        kartObjesi.GetComponent<Image>().sprite = Karo6;
-                        break;
-                    case "karo7":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 7;
-                        kartObjesi.GetComponent<Image>().sprite = Karo7;
-                        break;
-                    case "karo8":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 8;
-                        kartObjesi.GetComponent<Image>().sprite = Karo8;
-                        break;
-                    case "karo9":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 9;
-                        kartObjesi.GetComponent<Image>().sprite = Karo9;
-                        break;
-                    case "karo10":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 10;
-                        kartObjesi.GetComponent<Image>().sprite = Karo10;
-                        break;
-                    case "karo11":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 11;
-                        kartObjesi.GetComponent<Image>().sprite = KaroJ;
-                        break;
-                    case "karo12":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 12;
-                        kartObjesi.GetComponent<Image>().sprite = KaroQ;
-                        break;
-                    case "karo13":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 13;
-                        kartObjesi.GetComponent<Image>().sprite = KaroK;
-                        break;
-                    case "karo14":
-                        kartObjesi.GetComponent<Card>().Type = Karo;
-                        kartObjesi.GetComponent<Card>().No = 14;
-                        kartObjesi.GetComponent<Image>().sprite = KaroAs;
-                        break;
-                    case "kupa2":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 2;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa2;
-                        break;
-                    case "kupa3":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 3;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa3;
-                        break;
-                    case "kupa4":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 4;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa4;
-                        break;
-                    case "kupa5":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 5;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa5;
-                        break;
-                    case "kupa6":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 6;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa6;
-                        break;
-                    case "kupa7":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 7;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa7;
-                        break;
-                    case "kupa8":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 8;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa8;
-                        break;
-                    case "kupa9":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 9;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa9;
-                        break;
-                    case "kupa10":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 10;
-                        kartObjesi.GetComponent<Image>().sprite = Kupa10;
-                        break;
-                    case "kupa11":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 11;
-                        kartObjesi.GetComponent<Image>().sprite = KupaJ;
-                        break;
-                    case "kupa12":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 12;
-                        kartObjesi.GetComponent<Image>().sprite = KupaQ;
-                        break;
-                    case "kupa13":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 13;
-                        kartObjesi.GetComponent<Image>().sprite = KupaK;
-                        break;
-                    case "kupa14":
-                        kartObjesi.GetComponent<Card>().Type = Kupa;
-                        kartObjesi.GetComponent<Card>().No = 14;
-                        kartObjesi.GetComponent<Image>().sprite = KupaAs;
-                        break;
-                    case "sinek2":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 2;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek2;
-                        break;
-                    case "sinek3":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 3;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek3;
-                        break;
-                    case "sinek4":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 4;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek4;
-                        break;
-                    case "sinek5":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 5;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek5;
-                        break;
-                    case "sinek6":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 6;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek6;
-                        break;
-                    case "sinek7":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 7;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek7;
-                        break;
-                    case "sinek8":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 8;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek8;
-                        break;
-                    case "sinek9":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 9;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek9;
-                        break;
-                    case "sinek10":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 10;
-                        kartObjesi.GetComponent<Image>().sprite = Sinek10;
-                        break;
-                    case "sinek11":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 11;
-                        kartObjesi.GetComponent<Image>().sprite = SinekJ;
-                        break;
-                    case "sinek12":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 12;
-                        kartObjesi.GetComponent<Image>().sprite = SinekQ;
-                        break;
-                    case "sinek13":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 13;
-                        kartObjesi.GetComponent<Image>().sprite = SinekK;
-                        break;
-                    case "sinek14":
-                        kartObjesi.GetComponent<Card>().Type = Sinek;
-                        kartObjesi.GetComponent<Card>().No = 14;
-                        kartObjesi.GetComponent<Image>().sprite = SinekAs;
-                        break;
-                    default:
-                        break;
-                }
+                GameObject kartObjesi = KartObjesiOlustur(kart);
                 kartObjesi.GetComponent<RectTransform>().anchoredPosition = new Vector2(posX, -421.3f);
                 posX += 97;
                 BenimKartlarim.Add(kartObjesi);
             }
 
             KartlariSirala();
+        }
+
+        /// <summary>
+        /// A card of mine, face up and hidden, from its dealt name such as "maca14".
+        /// </summary>
+        protected GameObject KartObjesiOlustur(string kart)
+        {
+            GameObject kartObjesi = Instantiate(Kart, new Vector2(0, 0), Quaternion.identity);
+            kartObjesi.GetComponent<Card>().PlayerNo = (byte)PhotonNetwork.player.ID;
+            kartObjesi.transform.SetParent(CanvasOyunBenimKartlarim.transform, false);
+            kartObjesi.SetActive(false);
+            switch (kart)
+            {
+                case "maca2":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 2;
+                    kartObjesi.GetComponent<Image>().sprite = Maca2;
+                    break;
+                case "maca3":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 3;
+                    kartObjesi.GetComponent<Image>().sprite = Maca3;
+                    break;
+                case "maca4":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 4;
+                    kartObjesi.GetComponent<Image>().sprite = Maca4;
+                    break;
+                case "maca5":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 5;
+                    kartObjesi.GetComponent<Image>().sprite = Maca5;
+                    break;
+                case "maca6":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 6;
+                    kartObjesi.GetComponent<Image>().sprite = Maca6;
+                    break;
+                case "maca7":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 7;
+                    kartObjesi.GetComponent<Image>().sprite = Maca7;
+                    break;
+                case "maca8":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 8;
+                    kartObjesi.GetComponent<Image>().sprite = Maca8;
+                    break;
+                case "maca9":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 9;
+                    kartObjesi.GetComponent<Image>().sprite = Maca9;
+                    break;
+                case "maca10":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 10;
+                    kartObjesi.GetComponent<Image>().sprite = Maca10;
+                    break;
+                case "maca11":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 11;
+                    kartObjesi.GetComponent<Image>().sprite = MacaJ;
+                    break;
+                case "maca12":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 12;
+                    kartObjesi.GetComponent<Image>().sprite = MacaQ;
+                    break;
+                case "maca13":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 13;
+                    kartObjesi.GetComponent<Image>().sprite = MacaK;
+                    break;
+                case "maca14":
+                    kartObjesi.GetComponent<Card>().Type = Maca;
+                    kartObjesi.GetComponent<Card>().No = 14;
+                    kartObjesi.GetComponent<Image>().sprite = MacaAs;
+                    break;
+                case "karo2":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 2;
+                    kartObjesi.GetComponent<Image>().sprite = Karo2;
+                    break;
+                case "karo3":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 3;
+                    kartObjesi.GetComponent<Image>().sprite = Karo3;
+                    break;
+                case "karo4":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 4;
+                    kartObjesi.GetComponent<Image>().sprite = Karo4;
+                    break;
+                case "karo5":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 5;
+                    kartObjesi.GetComponent<Image>().sprite = Karo5;
+                    break;
+                case "karo6":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 6;
+                    kartObjesi.GetComponent<Image>().sprite = Karo6;
+                    break;
+                case "karo7":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 7;
+                    kartObjesi.GetComponent<Image>().sprite = Karo7;
+                    break;
+                case "karo8":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 8;
+                    kartObjesi.GetComponent<Image>().sprite = Karo8;
+                    break;
+                case "karo9":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 9;
+                    kartObjesi.GetComponent<Image>().sprite = Karo9;
+                    break;
+                case "karo10":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 10;
+                    kartObjesi.GetComponent<Image>().sprite = Karo10;
+                    break;
+                case "karo11":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 11;
+                    kartObjesi.GetComponent<Image>().sprite = KaroJ;
+                    break;
+                case "karo12":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 12;
+                    kartObjesi.GetComponent<Image>().sprite = KaroQ;
+                    break;
+                case "karo13":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 13;
+                    kartObjesi.GetComponent<Image>().sprite = KaroK;
+                    break;
+                case "karo14":
+                    kartObjesi.GetComponent<Card>().Type = Karo;
+                    kartObjesi.GetComponent<Card>().No = 14;
+                    kartObjesi.GetComponent<Image>().sprite = KaroAs;
+                    break;
+                case "kupa2":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 2;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa2;
+                    break;
+                case "kupa3":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 3;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa3;
+                    break;
+                case "kupa4":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 4;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa4;
+                    break;
+                case "kupa5":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 5;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa5;
+                    break;
+                case "kupa6":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 6;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa6;
+                    break;
+                case "kupa7":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 7;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa7;
+                    break;
+                case "kupa8":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 8;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa8;
+                    break;
+                case "kupa9":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 9;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa9;
+                    break;
+                case "kupa10":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 10;
+                    kartObjesi.GetComponent<Image>().sprite = Kupa10;
+                    break;
+                case "kupa11":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 11;
+                    kartObjesi.GetComponent<Image>().sprite = KupaJ;
+                    break;
+                case "kupa12":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 12;
+                    kartObjesi.GetComponent<Image>().sprite = KupaQ;
+                    break;
+                case "kupa13":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 13;
+                    kartObjesi.GetComponent<Image>().sprite = KupaK;
+                    break;
+                case "kupa14":
+                    kartObjesi.GetComponent<Card>().Type = Kupa;
+                    kartObjesi.GetComponent<Card>().No = 14;
+                    kartObjesi.GetComponent<Image>().sprite = KupaAs;
+                    break;
+                case "sinek2":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 2;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek2;
+                    break;
+                case "sinek3":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 3;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek3;
+                    break;
+                case "sinek4":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 4;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek4;
+                    break;
+                case "sinek5":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 5;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek5;
+                    break;
+                case "sinek6":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 6;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek6;
+                    break;
+                case "sinek7":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 7;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek7;
+                    break;
+                case "sinek8":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 8;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek8;
+                    break;
+                case "sinek9":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 9;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek9;
+                    break;
+                case "sinek10":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 10;
+                    kartObjesi.GetComponent<Image>().sprite = Sinek10;
+                    break;
+                case "sinek11":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 11;
+                    kartObjesi.GetComponent<Image>().sprite = SinekJ;
+                    break;
+                case "sinek12":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 12;
+                    kartObjesi.GetComponent<Image>().sprite = SinekQ;
+                    break;
+                case "sinek13":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 13;
+                    kartObjesi.GetComponent<Image>().sprite = SinekK;
+                    break;
+                case "sinek14":
+                    kartObjesi.GetComponent<Card>().Type = Sinek;
+                    kartObjesi.GetComponent<Card>().No = 14;
+                    kartObjesi.GetComponent<Image>().sprite = SinekAs;
+                    break;
+                default:
+                    break;
+            }
+            return kartObjesi;
         }
 
         internal void AttigimKartiListedenSil(string type, byte no)
@@ -1328,7 +1337,7 @@ namespace OyunEkraniScriptleri.Tekli
             YzIcinHazirGonder();
         }
 
-        private void HerseyiResetle()
+        protected virtual void HerseyiResetle()
         {
             Resetle();
             GetComponent<Rules>().Resetle();
@@ -1337,7 +1346,7 @@ namespace OyunEkraniScriptleri.Tekli
             BoosterOnayEvetButton.GetComponent<Onayla>().Resetle();
         }
 
-        private void Resetle()
+        protected void Resetle()
         {
             Orta.GetComponent<Image>().enabled = true;
             Orta.SetActive(true);
