@@ -16,7 +16,7 @@ namespace Tests
         /// <summary>The names on the rows under that object, top to bottom (child 5 of a ranking row, 3 of a friend row).</summary>
         private static string[] Names(Game game, string content, int child)
         {
-            return game.Show(content).Split('\n').Where(l => l.Contains("(Clone)." + child + " text=\""))
+            return game.Show(content).Split('\n').Where(l => l.Contains("." + child + " text=\""))
                 .Select(l => l.Substring(l.IndexOf("text=\"") + 6).TrimEnd('"')).ToArray();
         }
 

@@ -11,7 +11,7 @@ namespace Tests
 {
     public class TekliTests
     {
-        private sealed record Kart(string Tip, int No);
+        internal sealed record Kart(string Tip, int No);
 
         private static readonly string[] Yerler = { "Ben", "Sag", "Ust", "Sol" }; // seats 1-4 seen from seat 1
 
@@ -25,7 +25,7 @@ namespace Tests
             Bekle(game, () => game.Shown("IhaleEkrani"), 30);
         }
 
-        private static void Bekle(Game game, Func<bool> kosul, double saniye)
+        internal static void Bekle(Game game, Func<bool> kosul, double saniye)
         {
             for (double t = 0; !kosul(); t += 0.25)
             {
@@ -34,7 +34,7 @@ namespace Tests
             }
         }
 
-        private static Kart Oku(string satir)
+        internal static Kart Oku(string satir)
         {
             Match m = Regex.Match(satir, @"card=(maca|kupa|karo|sinek)(\d+)");
             if (m.Success) return new Kart(m.Groups[1].Value, int.Parse(m.Groups[2].Value));
@@ -58,19 +58,19 @@ namespace Tests
             return yer;
         }
 
-        private static int[] Sayaclar(Game game, int kisim)
+        internal static int[] Sayaclar(Game game, int kisim)
         {
             return Yerler.Select(y => (game.TextOf(y + "IhaleText") + "/0/0").Split('/')).Select(p => p[0] == "" ? 0 : int.Parse(p[kisim])).ToArray();
         }
 
-        private static string Koz(Game game)
+        internal static string Koz(Game game)
         {
             Match m = Regex.Match(game.Show("Wooden"), "sprite=Wooden(Maca|Kupa|Karo|Sinek)");
             return m.Success ? m.Groups[1].Value.ToLowerInvariant() : null;
         }
 
         /// <summary>The winning card so far: the highest trump, else the highest card of the suit led.</summary>
-        private static Kart EnBuyuk(IEnumerable<Kart> sirayla, string koz)
+        internal static Kart EnBuyuk(IEnumerable<Kart> sirayla, string koz)
         {
             Kart enBuyuk = null;
             foreach (Kart k in sirayla)
@@ -81,7 +81,7 @@ namespace Tests
         /// <summary>The cards the rules let me play: follow suit and beat the winning card if I can,
         /// else trump (over a trump on the table if I can), else anything; no trump lead before
         /// trump is broken unless I hold only trumps.</summary>
-        private static List<Kart> Yasal(List<Kart> el, List<Kart> yer, string koz, bool kozCikti)
+        internal static List<Kart> Yasal(List<Kart> el, List<Kart> yer, string koz, bool kozCikti)
         {
             if (yer.Count == 0)
             {
@@ -176,7 +176,7 @@ namespace Tests
             for (int i = 0; i < kez; i++) game.Do("click Kart(Clone)#" + (k + 1));
         }
 
-        private static int Sayi(string metin) { return int.Parse(metin.Replace(".", "")); }
+        internal static int Sayi(string metin) { return int.Parse(metin.Replace(".", "")); }
 
         // ---- the jobs ----
 

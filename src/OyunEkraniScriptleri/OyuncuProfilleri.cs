@@ -1,11 +1,12 @@
 /*
- * Seats the players of the room at the table of the single game. Seats 1 to 4 go to the room's
- * players in the order of their Photon actor numbers, read from the custom properties the menu set
- * (ad, fuid, cip, xp, tOyun, kazOyun, batOyun); every seat left empty gets a computer player
- * (IsYapayZeka, Fuid "0", OyuncuId 0, which no actor has), played by the master. Main learns the
- * computer seats, Rpc the number of humans, and ProfilResimleri the four players for the seat
- * pictures and profiles; the master then tells the table that the computer seats are ready for the
- * deal. MasadanSil and OyuncuMasadanKalkti give a leaver's seat to the computer.
+ * Seats the players of the room at the table of the single or the partner game. Seats 1 to 4 go
+ * to the room's players in the order of their Photon actor numbers, read from the custom
+ * properties the menu set (ad, fuid, cip, xp, tOyun, kazOyun, batOyun); every seat left empty gets
+ * a computer player (IsYapayZeka, Fuid "0", OyuncuId 0, which no actor has), played by the master.
+ * Main learns the computer seats, the mode's Rpc the number of humans, and ProfilResimleri the four
+ * players for the seat pictures and profiles; the master then tells the table that the computer
+ * seats are ready for the deal. MasadanSil and OyuncuMasadanKalkti give a leaver's seat to the
+ * computer.
  */
 using System;
 using System.Linq;
@@ -26,8 +27,6 @@ namespace OyunEkraniScriptleri
 
         void Start()
         {
-            if (SceneManager.GetActiveScene().name != "GSingle") return;
-
             PhotonPlayer[] oyuncular = PhotonNetwork.playerList.OrderBy(o => o.ID).ToArray();
             byte yzSayisi = 0;
             for (byte koltuk = 1; koltuk <= 4; koltuk++)
@@ -62,7 +61,10 @@ namespace OyunEkraniScriptleri
                 }
             }
             GetComponent<Main>().OyundaYapayZekaVar = yzSayisi > 0;
-            GetComponent<Rpc>().GercekOyuncuSayisi = oyuncular.Length;
+            if (SceneManager.GetActiveScene().name == "GSingle")
+                GetComponent<Rpc>().GercekOyuncuSayisi = oyuncular.Length;
+            else
+                GetComponent<Esli.Rpc>().GercekOyuncuSayisi = oyuncular.Length;
 
             ProfilResimleri profilResimleri = GetComponent<ProfilResimleri>();
             profilResimleri.Oyuncu1 = Oyuncu1;
@@ -75,12 +77,16 @@ namespace OyunEkraniScriptleri
         }
 
         /// <summary>
-        /// Masadan ayrılan oyuncunun koltuğu bilgisayara geçer.
+        /// Masadan ayrılan oyuncunun koltuğu bilgisayara geçer: koltukta bilgisayarın resmi görünür.
         /// </summary>
         public void MasadanSil(byte oyuncuNo, string ad)
         {
             GamePlayer oyuncu = oyuncuNo == 1 ? Oyuncu1 : oyuncuNo == 2 ? Oyuncu2 : oyuncuNo == 3 ? Oyuncu3 : Oyuncu4;
             oyuncu.IsYapayZeka = true;
+            ProfilResimleri resimler = GetComponent<ProfilResimleri>();
+            byte yer = Yerler.Neremde(BenKacinciOyuncuyum, oyuncuNo);
+            GameObject koltuk = yer == 1 ? resimler.OyuncuSag : yer == 2 ? resimler.OyuncuUst : resimler.OyuncuSol;
+            koltuk.transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = resimler.MisafirResmi;
             BilgiMesaji.transform.GetChild(0).gameObject.GetComponent<Text>().text = ad + " masadan ayrıldı.";
             BilgiMesaji.transform.GetChild(0).gameObject.SetActive(true);
         }

@@ -42,7 +42,7 @@ namespace UnityEngine.StandIn
 
         public static void Frame() { R.Frame(); }
 
-        public static float Time { get { return R.time; } }
+        public static float Time { get { return (float)R.time; } }
 
         public static bool Quitting { get { return R.quitting; } }
 

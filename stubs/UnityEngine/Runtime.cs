@@ -57,7 +57,7 @@ namespace UnityEngine.StandIn
         internal IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingOn;
-        internal float resumeAt;
+        internal double resumeAt;
         internal bool done;
         internal Coroutine handle;
     }
@@ -66,7 +66,7 @@ namespace UnityEngine.StandIn
     {
         internal MonoBehaviour owner;
         internal string method;
-        internal float at;
+        internal double at;
     }
 
     internal sealed class SceneEntry
@@ -110,7 +110,8 @@ namespace UnityEngine.StandIn
         internal readonly List<string> errors = new List<string>();
         internal readonly List<string> log = new List<string>();
 
-        internal float time;
+        // Kept exact (frames / 60) so that long runs keep their timers' second counts.
+        internal double time;
         internal int frameCount;
         internal string deviceName = "1";
         internal string dataDir;
@@ -534,8 +535,8 @@ namespace UnityEngine.StandIn
 
         internal void Frame()
         {
-            time += FrameTime;
             frameCount++;
+            time = frameCount / 60.0;
             keyThisFrame = keyNextFrame;
             keyNextFrame = KeyCode.None;
             mouseUpThisFrame = mouseUpNextFrame;

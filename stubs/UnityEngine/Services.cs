@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time { get { return Runtime.Current.time; } }
+        public static float time { get { return (float)Runtime.Current.time; } }
         public static float deltaTime { get { return Runtime.FrameTime; } }
         public static int frameCount { get { return Runtime.Current.frameCount; } }
     }

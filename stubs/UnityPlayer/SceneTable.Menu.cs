@@ -240,6 +240,50 @@ ArkadaslarEkrani/ArkadaslarEkrani.7 [inactive]
 Prefablar [inactive]
 Prefablar/ProfilEkrani
 Prefablar/ProfilEkrani/ProfilPreKapat: ProfilPreKapat
+# A friend's row (child 5, the invite button, shows while the friend is online) and the invite
+# bubble; B_* are the names BaloncukKapat lets a tap through by.
+Prefablar/ArkadasPrefab: Arkadas
+Prefablar/ArkadasPrefab/ArkadasPrefab.0
+Prefablar/ArkadasPrefab/ArkadasPrefab.1
+Prefablar/ArkadasPrefab/ArkadasPrefab.2
+Prefablar/ArkadasPrefab/ArkadasPrefab.3
+Prefablar/ArkadasPrefab/ArkadasPrefab.4
+Prefablar/ArkadasPrefab/B_Davet [inactive]: DavetClick
+Prefablar/DavetBaloncuguPrefab
+Prefablar/DavetBaloncuguPrefab/DavetBaloncugu: MenuScriptleri.ArkadasTabScriptleri.BaloncukKapat
+Prefablar/DavetBaloncuguPrefab/DavetEdilen
+Prefablar/DavetBaloncuguPrefab/B_TekliDavet: TekliDavet
+Prefablar/DavetBaloncuguPrefab/B_EsliDavet: EsliDavet
+bind ArkadasSiralama.ArkadasPrefab: Prefablar/ArkadasPrefab
+bind DavetClick.DavetBaloncuguPrefab: Prefablar/DavetBaloncuguPrefab
+ArkadaslarButton/ArkadaslarBildirim [inactive]
+ArkadaslarButton/ArkadaslarBildirim/ArkadaslarBildirim.0
+ArkadaslarButton/ArkadaslarBildirim/OnlineArkadasSayisi
+# An invitation (children 1 and 3 are its texts) and the party: mode text, seats, ready, chat, leave.
+DavetEkrani [inactive]
+DavetEkrani/DavetEkrani.0
+DavetEkrani/DavetMetni
+DavetEkrani/DavetEkrani.2
+DavetEkrani/DavetModu
+DavetEkrani/DavetiKabulEt: DavetiKabulEt
+DavetEkrani/DavetiReddet: DavetiReddet
+PartiEkrani [inactive]
+PartiEkrani/PartiEkrani.0
+PartiEkrani/PartiModu
+PartiEkrani/Oyuncu1: Koltuk
+PartiEkrani/Oyuncu2: Koltuk
+PartiEkrani/Oyuncu3: Koltuk
+PartiEkrani/Oyuncu4: Koltuk
+PartiEkrani/HazirGonder [inactive]: HazirGonder
+PartiEkrani/ChatAlani
+PartiEkrani/MesajInput: InputField
+PartiEkrani/MesajInput/MesajGirisi
+PartiEkrani/MesajGonder: MesajGonder
+PartiEkrani/CikisOnayAc: CikisOnayAc
+PartiEkrani/CikisOnayEkrani [inactive]
+PartiEkrani/CikisOnayEkrani/PartidenCik: PartidenCik
+PartiEkrani/CikisOnayEkrani/OnayEkraniKapat: MenuScriptleri.PartiScriptleri.OnayEkraniKapat
+bind PunManager.PartiHazirButton: PartiEkrani/HazirGonder
 RewVideoAc: RewVideoAc
 RewVideoAc/Beyazlik [inactive]
 IzleKazanEkrani [inactive]

@@ -70,6 +70,12 @@ on BilgiMesajiKapat: BilgiMesajiKapat.Resetle 2
 GirisBedeliSlider [inactive]
 BaglantiHatasiText [inactive]
 HataEkrani [inactive]
+HataEkrani/HataEkrani.0
+HataEkrani/HataEkrani.1
+HataEkrani/HataEkrani.2
+HataEkrani/HataEkrani.3
+HataEkrani/HataEkrani.4
+HataEkrani/MenuyeDon [inactive]: MenuyeDon
 MenuAc: MenuAc
 MenuEkrani [inactive]
 MenuEkrani/MenuKapat: MenuKapat
@@ -129,6 +135,37 @@ on Aglayan: DeaktifEt.BeniDeaktifEt 2
 on Onaylayan: DeaktifEt.BeniDeaktifEt 2
 on YaziliBaloncukBen: DeaktifEt.BeniDeaktifEt 2
 bind GonderGulen.YaziliBen: YaziliBaloncukBen
+# The others' bubbles, at their seats.
+SagGulen [inactive]: DeaktifEt
+SagKizan [inactive]: DeaktifEt
+SagAglayan [inactive]: DeaktifEt
+SagOnaylayan [inactive]: DeaktifEt
+UstGulen [inactive]: DeaktifEt
+UstKizan [inactive]: DeaktifEt
+UstAglayan [inactive]: DeaktifEt
+UstOnaylayan [inactive]: DeaktifEt
+SolGulen [inactive]: DeaktifEt
+SolKizan [inactive]: DeaktifEt
+SolAglayan [inactive]: DeaktifEt
+SolOnaylayan [inactive]: DeaktifEt
+SagBalon [inactive]: DeaktifEt
+UstBalon [inactive]: DeaktifEt
+SolBalon [inactive]: DeaktifEt
+on SagGulen: DeaktifEt.BeniDeaktifEt 2
+on SagKizan: DeaktifEt.BeniDeaktifEt 2
+on SagAglayan: DeaktifEt.BeniDeaktifEt 2
+on SagOnaylayan: DeaktifEt.BeniDeaktifEt 2
+on UstGulen: DeaktifEt.BeniDeaktifEt 2
+on UstKizan: DeaktifEt.BeniDeaktifEt 2
+on UstAglayan: DeaktifEt.BeniDeaktifEt 2
+on UstOnaylayan: DeaktifEt.BeniDeaktifEt 2
+on SolGulen: DeaktifEt.BeniDeaktifEt 2
+on SolKizan: DeaktifEt.BeniDeaktifEt 2
+on SolAglayan: DeaktifEt.BeniDeaktifEt 2
+on SolOnaylayan: DeaktifEt.BeniDeaktifEt 2
+on SagBalon: DeaktifEt.BeniDeaktifEt 2
+on UstBalon: DeaktifEt.BeniDeaktifEt 2
+on SolBalon: DeaktifEt.BeniDeaktifEt 2
 bind GonderKizan.YaziliBen: YaziliBaloncukBen
 bind GonderAglayan.YaziliBen: YaziliBaloncukBen
 bind GonderOnaylayan.YaziliBen: YaziliBaloncukBen

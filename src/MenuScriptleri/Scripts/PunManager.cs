@@ -103,6 +103,7 @@ namespace MenuScriptleri.Scripts
             else
             {
                 Debug.Log("photon networke zaten bağlanmış durumdayız");
+                Ben = KullaniciBilgileriObjesi.GetComponent<KullaniciBilgileri>().Ben;
                 HemenOynaButtonAc();
             }
         }
@@ -586,6 +587,7 @@ namespace MenuScriptleri.Scripts
         {
             if (GetComponent<ChatManager>().Cclient == null) return;
             GetComponent<ChatManager>().Cclient.Disconnect();
+            GetComponent<ChatManager>().Cclient = null;
         }
         void OdayiKilitle()
         {

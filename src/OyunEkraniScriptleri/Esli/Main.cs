@@ -92,6 +92,7 @@ namespace OyunEkraniScriptleri.Esli
             GetComponent<Rpc>().Resetle();
             BoosterOnayEvetButton.GetComponent<Onayla>().Resetle();
             Biz = new List<byte>();
+            AcaninNumarasi = 0;
             EsiminKartlari = new List<GameObject>();
             AcaninKartlari = new List<GameObject>();
 

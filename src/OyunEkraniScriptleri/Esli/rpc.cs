@@ -148,6 +148,7 @@ namespace OyunEkraniScriptleri.Esli
         {
             HazirlikStage = false;
             IhaleStage = true;
+            SimdiOynayacakOyuncu = GetComponent<IhalePaneli>().IhaleyeBaslayacakOyuncu;
 
             Oyuncu1Hazir = false;
             Oyuncu2Hazir = false;

@@ -166,6 +166,7 @@ namespace OyunEkraniScriptleri.Tekli
             
             HazirlikStage = false;
             IhaleStage = true;
+            SimdiOynayacakOyuncu = GetComponent<IhalePaneli>().IhaleyeBaslayacakOyuncu;
 
             // Aşağıdaki değerleri ihale sonundaki spamlarda irrelevant hale getirmek
             // için false'luyoruz
