@@ -8,6 +8,27 @@ namespace UnityPlayer
     {
         private const string Tekli = @"
 Scripts: OyunEkraniScriptleri.Tekli.Main OyunEkraniScriptleri.Tekli.Rules OyunEkraniScriptleri.Tekli.Rpc OyunEkraniScriptleri.Tekli.IhalePaneli OyunEkraniScriptleri.Tekli.OyunBitti OyunEkraniScriptleri.Tekli.KartPozisyonlari TuruKazananiBelirle OyuncuProfilleri DagitimAnimasyonu ProfilResimleri MasaKontrol IhaleSpritelari KartSpritelari OySmileyBalonlari OyunEkraniScriptleri.Baloncuk.OyuncuYaziliBalonlari ArkadasRpc SesAyarlari InternetOyunEkrani
+Kart [inactive]: Card OyunEkraniScriptleri.Tekli.KartTiklama
+CanvasOyun
+CanvasOyun/BenimKartlarim
+IhaleEkrani/IhalePas: OyunEkraniScriptleri.Ihaleler.IhalePas
+IhaleEkrani/Ihale5: OyunEkraniScriptleri.Ihaleler.Ihale5
+IhaleEkrani/Ihale6: OyunEkraniScriptleri.Ihaleler.Ihale6
+IhaleEkrani/Ihale7: OyunEkraniScriptleri.Ihaleler.Ihale7
+IhaleEkrani/Ihale8: OyunEkraniScriptleri.Ihaleler.Ihale8
+IhaleEkrani/Ihale9: OyunEkraniScriptleri.Ihaleler.Ihale9
+IhaleEkrani/Ihale10: OyunEkraniScriptleri.Ihaleler.Ihale10
+IhaleEkrani/Ihale11: OyunEkraniScriptleri.Ihaleler.Ihale11
+IhaleEkrani/Ihale12: OyunEkraniScriptleri.Ihaleler.Ihale12
+IhaleEkrani/Ihale13: OyunEkraniScriptleri.Ihaleler.Ihale13
+KozEkrani/MacaSec: OyunEkraniScriptleri.Kozlar.MacaSec
+KozEkrani/KupaSec: OyunEkraniScriptleri.Kozlar.KupaSec
+KozEkrani/KaroSec: OyunEkraniScriptleri.Kozlar.KaroSec
+KozEkrani/SinekSec: OyunEkraniScriptleri.Kozlar.SinekSec
+" + OyunMasasi;
+
+        /// <summary>What the single and the partner game's scenes both hold.</summary>
+        private const string OyunMasasi = @"
 MenuyeGuncelleme: BilgiGuncelleme
 Masa
 MasaRenkleri
@@ -28,30 +49,13 @@ SolIhaleText
 DagitimBenimKartlarKapali [inactive]
 TıklaverAç [inactive]: KartlariGoster
 bind DagitimAnimasyonu.TiklaverAc: TıklaverAç
-Kart [inactive]: Card OyunEkraniScriptleri.Tekli.KartTiklama
-CanvasOyun
-CanvasOyun/BenimKartlarim
 CanvasOyun/SagAtilan [inactive]: SagKartAtma
 CanvasOyun/UstAtilan [inactive]
 CanvasOyun/SolAtilan [inactive]: SolKartAtma
 bind Main.CanvasOyunBenimKartlarim: CanvasOyun/BenimKartlarim
 IhaleEkrani [inactive]
-IhaleEkrani/IhalePas: OyunEkraniScriptleri.Ihaleler.IhalePas
-IhaleEkrani/Ihale5: OyunEkraniScriptleri.Ihaleler.Ihale5
-IhaleEkrani/Ihale6: OyunEkraniScriptleri.Ihaleler.Ihale6
-IhaleEkrani/Ihale7: OyunEkraniScriptleri.Ihaleler.Ihale7
-IhaleEkrani/Ihale8: OyunEkraniScriptleri.Ihaleler.Ihale8
-IhaleEkrani/Ihale9: OyunEkraniScriptleri.Ihaleler.Ihale9
-IhaleEkrani/Ihale10: OyunEkraniScriptleri.Ihaleler.Ihale10
-IhaleEkrani/Ihale11: OyunEkraniScriptleri.Ihaleler.Ihale11
-IhaleEkrani/Ihale12: OyunEkraniScriptleri.Ihaleler.Ihale12
-IhaleEkrani/Ihale13: OyunEkraniScriptleri.Ihaleler.Ihale13
 bind IhalePaneli.IhaleCiz: IhaleEkrani/Ihale13
 KozEkrani [inactive]
-KozEkrani/MacaSec: OyunEkraniScriptleri.Kozlar.MacaSec
-KozEkrani/KupaSec: OyunEkraniScriptleri.Kozlar.KupaSec
-KozEkrani/KaroSec: OyunEkraniScriptleri.Kozlar.KaroSec
-KozEkrani/SinekSec: OyunEkraniScriptleri.Kozlar.SinekSec
 IhaleBen [inactive]
 IhaleSag [inactive]
 IhaleUst [inactive]
