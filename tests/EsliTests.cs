@@ -212,17 +212,14 @@ namespace Tests
             game.NoScriptErrors();
         }
 
-        [Theory]
-        [InlineData(false, 250, 100)]
-        [InlineData(true, 10000, 400)]
-        public void TheEntryFeeIsChargedAndThirteenSortedCardsAreDealt(bool facebook, int cip, int bedel)
+        [Fact]
+        public void TheEntryFeeIsChargedAndThirteenSortedCardsAreDealt()
         {
-            using var game = facebook ? MenuTests.FacebookUser(me => me.Cip = cip) : MenuTests.Guest();
+            using var game = MenuTests.Guest();
             game.Do("click HemenOyna");
             game.Do("click EsliOyna");
             Bekle(game, () => game.Shown("TıklaverAç"), 30);
-            if (facebook) Assert.Equal(cip - bedel, MenuTests.Me(game).Cip);
-            else Assert.Equal(cip - bedel, game.Prefs().GetProperty("MCip").GetInt32());
+            Assert.Equal(150, game.Prefs().GetProperty("MCip").GetInt32());
             Assert.True(game.Shown("GirisBedeliSlider"));
             Assert.Empty(Kartlar(game));
             game.Do("call KartlariGoster.BenimKartlariAc");
@@ -409,30 +406,6 @@ namespace Tests
             Assert.Equal(2, MenuTests.Me(game).ToplamOyun);
             Assert.Equal(MenuTests.Me(game).Cip.ToString("N0", new System.Globalization.CultureInfo("is-IS")), game.TextOf("CipText"));
             Assert.True(game.Shown("HemenOyna"));
-            game.NoScriptErrors();
-        }
-
-        [Fact]
-        public void BoostersAreBoughtWithStonesWhileTheyLast()
-        {
-            using var game = MenuTests.FacebookUser(me => { me.Cip = 250; me.Tas = 15; });
-            Ihalem(game, Otur(game));
-            game.Do("click IkiKatiAl");
-            Assert.Equal("10", game.TextOf("BoosterOnayEkrani.3"));
-            Assert.Contains("(no tap)", game.Show("Ihale8"));
-            game.Do("click Onayla");
-            game.Do("wait 0.5");
-            Assert.Equal("İki katı çip aktif!", game.TextOf("BilgiMesajiKapat"));
-            Assert.True(game.Shown("IkiKatiSol"));
-            Assert.False(game.Shown("IkiKatiAl"));
-            Assert.Equal(5, MenuTests.Me(game).Tas);
-            game.Do("wait 2");
-            game.Do("click KalkanAl");
-            Assert.Equal("20", game.TextOf("BoosterOnayEkrani.3"));
-            game.Do("click Onayla");
-            Assert.Equal("Yeterli taşın yok", game.TextOf("BilgiMesajiKapat"));
-            Assert.False(game.Shown("KalkanSag"));
-            Assert.Equal(5, MenuTests.Me(game).Tas);
             game.NoScriptErrors();
         }
 

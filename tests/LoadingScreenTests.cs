@@ -1,49 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Tests
 {
     public class LoadingScreenTests
     {
-        /// <summary>A web server that answers every request with one fixed body (replies the stand-in never gives).</summary>
-        private sealed class FixedReply : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-            public string Url { get; }
-
-            public FixedReply(string body)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                listener.Prefixes.Add(Url + "/");
-                listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext c = listener.GetContext();
-                            byte[] b = Encoding.UTF8.GetBytes(body);
-                            c.Response.OutputStream.Write(b, 0, b.Length);
-                            c.Response.Close();
-                        }
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose() { listener.Close(); }
-        }
-
         [Fact]
         public void IntroClearsLeftoversAndTheLoadingScreenComesUp()
         {
@@ -77,7 +39,7 @@ namespace Tests
         [InlineData(null, "957")]
         public void VersionCheckErrorsShowTheirCode(string reply, string code)
         {
-            using var server = new FixedReply(reply ?? "");
+            using var server = new Relay("BakimSurum.aspx", reply ?? "");
             using var game = new Game(new Game.Options { ServerUrl = reply == null ? "http://127.0.0.1:1" : server.Url });
             Assert.True(game.Shown("HataEkrani"));
             Assert.EndsWith("Hata Kodu : " + code, game.TextOf("HataEkrani.1"));
