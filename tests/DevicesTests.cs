@@ -108,7 +108,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AnAcceptedInvitationSeatsBothInTheParty()
+        public void AnAcceptedInvitationSeatsBothInThePartyAndAtTheTableAsPartners()
         {
             using var game = Cihazlar(2);
             Davet(game, "Mehmet Demir", "Esli");
@@ -129,6 +129,21 @@ namespace Tests
             }
             game.Do("device 1");
             Assert.Contains("// Mehmet Demir partiye katıldı.", game.TextOf("ChatAlani"));
+
+            // Ready, the party sits as partners: each sees the other at the top seat.
+            foreach (int cihaz in new[] { 1, 2 })
+            {
+                game.Do("device " + cihaz);
+                game.Do("click HazirGonder");
+            }
+            game.Do("wait 12");
+            foreach (int cihaz in new[] { 1, 2 })
+            {
+                game.Do("device " + cihaz);
+                Bekle(game, () => game.Shown("TıklaverAç"), 10);
+                game.Do("click OyuncuUst");
+                Assert.Equal(Adlar[2 - cihaz], game.TextOf("ProfilEkrani(Clone).4"));
+            }
             game.NoScriptErrors();
         }
 

@@ -3,6 +3,7 @@
 // each test reads the hands and the table from the screen and checks the rules against what it sees.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -36,6 +37,14 @@ namespace Tests
         private static List<Kart> Kartlar(Game game)
         {
             return game.Show("BenimKartlarim").Split('\n').Select(Oku).Where(k => k != null).ToList();
+        }
+
+        /// <summary>Where the open cards that are not mine stand (show's at=x,y; none where the code
+        /// never moved them).</summary>
+        private static List<(float X, float Y)> AcikYerleri(Game game, ISet<Kart> benim)
+        {
+            return game.Show("BenimKartlarim").Split('\n').Where(l => Oku(l) is Kart k && !benim.Contains(k))
+                .Select(l => Regex.Match(l, @" at=(\S+),(\S+) ")).Select(m => m.Success ? (float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture)) : (0f, 0f)).ToList();
         }
 
         /// <summary>The cards on the table by seat (null where none): mine and my partner's fly there as
@@ -93,6 +102,14 @@ namespace Tests
             List<Kart> acik = Kartlar(game).Where(k => !benim.Contains(k)).ToList();
             oyun.Ben = oyun.Biz && acik.Count > 0;
             if (!oyun.Ben) Assert.All(game.Show("BenimKartlarim").Split('\n').Where(l => acik.Contains(Oku(l))), l => Assert.EndsWith("(no tap)", l));
+            if (!oyun.Ben && acik.Count == 13)
+            {
+                // The açan's hand, laid out in the two columns on his side.
+                var yerler = AcikYerleri(game, benim);
+                Assert.Equal(13, yerler.Distinct().Count());
+                Assert.Single(yerler.Select(y => y.X > 0).Distinct());
+                Assert.All(yerler, y => Assert.Contains(Math.Abs(y.X), new[] { 535f, 419f, 557f, 441f }));
+            }
             var sonYasal = new Dictionary<int, List<Kart>>();
             int acikYer = oyun.Ben ? 2 : -1, lider = oyun.Ben ? 0 : -1, baslayan = -1;
             var yer = new Kart[4];
@@ -284,6 +301,9 @@ namespace Tests
             Assert.Equal("Koz " + adi[beklenen] + "!", game.TextOf("KozBalonBen.0"));
             List<Kart> esim = Kartlar(game).Where(k => !benim.Contains(k)).ToList();
             Assert.Equal(13, esim.Distinct().Count());
+            var yerler = AcikYerleri(game, benim);
+            Assert.Equal(13, yerler.Distinct().Count());
+            Assert.All(yerler, y => Assert.Equal(391f, y.Y));
             Assert.False(game.Shown("OyuncuUst"));
             game.NoScriptErrors();
         }
@@ -434,9 +454,9 @@ namespace Tests
             Assert.Contains("sprite=BenTesekkurler", game.Show("YaziliBaloncukBen"));
             Assert.True(game.Shown("BenimKartlarim"));
             game.Do("device 2");
-            Assert.Contains("sprite=SolTesekkurler", game.Show("SolBalon"));
+            Assert.Contains("sprite=UstTesekkurler", game.Show("UstBalon"));
             game.Do("wait 2");
-            Assert.False(game.Shown("SolBalon"));
+            Assert.False(game.Shown("UstBalon"));
             game.NoScriptErrors();
         }
 

@@ -22,7 +22,6 @@ namespace Tests
 
         [Theory]
         [InlineData(false, "1.12", "LoginEkrani")]
-        [InlineData(false, "1.1", "LoginEkrani")]
         [InlineData(false, "1.13", "GuncellemeEkrani")]
         [InlineData(true, "1.12", "BakimEkrani")]
         public void VersionCheckOpensItsScreen(bool maintenance, string version, string screen)

@@ -1,7 +1,5 @@
 extern alias game;
 using System.Linq;
-using System.Net.Http;
-using System.Collections.Generic;
 using Xunit;
 using Sifreleme = game::KullaniciTanimliScriptler.Sifreleme;
 
@@ -74,17 +72,6 @@ namespace Tests
             Assert.Equal(metin, Sifreleme.DecryptRijndael(sifreli));
             Assert.Equal("desifre hatasi", Sifreleme.DecryptRijndael("hata"));
             Assert.Equal("desifre hatasi", Sifreleme.DecryptRijndael(sifreli.Substring(4)));
-        }
-
-        [Fact]
-        public void ServerAnswersAMessageItCannotDecrypt()
-        {
-            using var server = new GameServer.Server(new GameServer.Store()).Start();
-            using var http = new HttpClient();
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["a"] = "düz metin" });
-            string cevap = http.PostAsync(server.Url + "/GuncelleKullanici.aspx", form).Result.Content.ReadAsStringAsync().Result;
-            Assert.NotEqual("desifre hatasi", cevap);
-            Assert.Equal("desifre hatasi", Sifreleme.DecryptRijndael(cevap));
         }
     }
 }

@@ -158,6 +158,7 @@ namespace Tests
             game.Do("click MuzikAcKapa");
             game.Do("click SesEfektleriAcKapa");
             game.Do("call KraliyetSec.KraliyetSkinSec");
+            Assert.Throws<ArgumentException>(() => game.Do("call SuratlarSec.SuratlarSkinSec"));
             Assert.False(game.Shown("Muzik"));
             Assert.Equal("false", game.Prefs().GetProperty("Muzik").GetString());
             Assert.Equal("false", game.Prefs().GetProperty("SesEfektleri").GetString());

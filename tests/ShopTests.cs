@@ -93,6 +93,7 @@ namespace Tests
             game.Do("click TasPaketi1");
             game.Do("wait 1");
             Assert.Contains("com.drarilor.lavynbatak.tas1 ürün alımında hata meydana geldi. Hata : PaymentDeclined", game.Log);
+            Assert.Throws<ArgumentException>(() => game.Do("call CipTasHandler.TasGuncelle 1000"));
             Assert.Equal("0", game.TextOf("TasText"));
             Assert.Equal("false", game.Prefs().GetProperty("MHIlkAlisveris").GetString());
             game.NoScriptErrors();

@@ -307,7 +307,7 @@ namespace Tests
         [Fact]
         public void BoostersAreBoughtWithStonesWhileTheyLast()
         {
-            using var game = MenuTests.FacebookUser(me => { me.Cip = 250; me.Tas = 15; });
+            using var game = MenuTests.FacebookUser(me => { me.Cip = 250; me.Tas = 10; });
             Otur(game);
             game.Do("click IkiKatiAl");
             Assert.Equal("10", game.TextOf("BoosterOnayEkrani.3"));
@@ -317,14 +317,14 @@ namespace Tests
             Assert.Equal("İki katı çip aktif!", game.TextOf("BilgiMesajiKapat"));
             Assert.True(game.Shown("IkiKatiSol"));
             Assert.False(game.Shown("IkiKatiAl"));
-            Assert.Equal(5, MenuTests.Me(game).Tas);
+            Assert.Equal(0, MenuTests.Me(game).Tas);
             game.Do("wait 2");
             game.Do("click KalkanAl");
             Assert.Equal("20", game.TextOf("BoosterOnayEkrani.3"));
             game.Do("click Onayla");
             Assert.Equal("Yeterli taşın yok", game.TextOf("BilgiMesajiKapat"));
             Assert.False(game.Shown("KalkanSag"));
-            Assert.Equal(5, MenuTests.Me(game).Tas);
+            Assert.Equal(0, MenuTests.Me(game).Tas);
             game.NoScriptErrors();
         }
 

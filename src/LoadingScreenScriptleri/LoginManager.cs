@@ -21,7 +21,7 @@ namespace LoadingScreenScriptleri
     public class LoginManager : MonoBehaviour
     {
         private const string Url = "https://www.gameserver.example/GirisYap.aspx";
-        // The code names no starting balance for a guest; quick play asks for 250 chips.
+        // A new guest starts with the chips that quick play asks for, and no stones.
         private const int MisafirBaslangicCipi = 250;
         private const int MisafirBaslangicTasi = 0;
 

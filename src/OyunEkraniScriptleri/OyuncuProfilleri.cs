@@ -1,6 +1,7 @@
 /*
  * Seats the players of the room at the table of the single or the partner game. Seats 1 to 4 go
- * to the room's players in the order of their Photon actor numbers, read from the custom
+ * to the room's players in the order of their Photon actor numbers (in the partner game seats 1,
+ * 3, 2, 4, so that the first two, a party, are partners), read from the custom
  * properties the menu set (ad, fuid, cip, xp, tOyun, kazOyun, batOyun); every seat left empty gets
  * a computer player (IsYapayZeka, Fuid "0", OyuncuId 0, which no actor has), played by the master.
  * Main learns the computer seats, the mode's Rpc the number of humans, and ProfilResimleri the four
@@ -28,13 +29,15 @@ namespace OyunEkraniScriptleri
         void Start()
         {
             PhotonPlayer[] oyuncular = PhotonNetwork.playerList.OrderBy(o => o.ID).ToArray();
+            bool tekli = SceneManager.GetActiveScene().name == "GSingle";
             byte yzSayisi = 0;
             for (byte koltuk = 1; koltuk <= 4; koltuk++)
             {
                 GamePlayer oyuncu;
-                if (koltuk <= oyuncular.Length)
+                int sira = tekli ? koltuk - 1 : new[] { 0, 2, 1, 3 }[koltuk - 1];
+                if (sira < oyuncular.Length)
                 {
-                    PhotonPlayer p = oyuncular[koltuk - 1];
+                    PhotonPlayer p = oyuncular[sira];
                     oyuncu = new GamePlayer((byte)p.ID, p.CustomProperties["fuid"].ToString(), p.CustomProperties["ad"].ToString(),
                         Convert.ToInt32(p.CustomProperties["cip"]), Convert.ToInt32(p.CustomProperties["xp"]),
                         Convert.ToInt32(p.CustomProperties["tOyun"]), Convert.ToInt32(p.CustomProperties["kazOyun"]),
@@ -61,7 +64,7 @@ namespace OyunEkraniScriptleri
                 }
             }
             GetComponent<Main>().OyundaYapayZekaVar = yzSayisi > 0;
-            if (SceneManager.GetActiveScene().name == "GSingle")
+            if (tekli)
                 GetComponent<Rpc>().GercekOyuncuSayisi = oyuncular.Length;
             else
                 GetComponent<Esli.Rpc>().GercekOyuncuSayisi = oyuncular.Length;

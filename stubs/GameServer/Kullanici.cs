@@ -8,8 +8,8 @@ namespace GameServer
     public partial class Server
     {
         /// <summary>What a new Facebook user starts with (the same as a new guest).</summary>
-        public int BaslangicCipi { get; set; } = 250;
-        public int BaslangicTasi { get; set; } = 0;
+        public const int BaslangicCipi = 250;
+        public const int BaslangicTasi = 0;
 
         /// <summary>The decrypted message of field "a"; null where it cannot be decrypted.</summary>
         private static string Duz(Request request)

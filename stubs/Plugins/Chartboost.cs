@@ -1,11 +1,9 @@
 // Stand-in for the Chartboost ads SDK (namespace ChartboostSDK), rewarded videos only.
 // A rewarded video is always cached: hasRewardedVideo is true, cacheRewardedVideo reports it cached
 // (didCacheRewardedVideo). Showing one completes it at once with its reward (didCompleteRewardedVideo).
-// The reward is set on the ad network's dashboard, not in the game: here it is the device setting
-// "CHARTBOOST_REWARD" (Host.Setting), 5 when unset.
+// The reward is set on the ad network's dashboard, not in the game: here it is 5.
 using System;
 using UnityEngine;
-using UnityEngine.StandIn;
 
 namespace ChartboostSDK
 {
@@ -30,7 +28,7 @@ namespace ChartboostSDK
 
     public static class Chartboost
     {
-        private const int DefaultReward = 5;
+        private const int Reward = 5;
 
         public static event Action<CBLocation> didCacheRewardedVideo;
         public static event Action<CBLocation, int> didCompleteRewardedVideo;
@@ -51,9 +49,8 @@ namespace ChartboostSDK
 
         public static void showRewardedVideo(CBLocation location)
         {
-            int reward = int.TryParse(Host.Setting("CHARTBOOST_REWARD"), out int r) ? r : DefaultReward;
-            Debug.Log("Chartboost rewarded video at " + location + " watched to the end: reward " + reward);
-            didCompleteRewardedVideo?.Invoke(location, reward);
+            Debug.Log("Chartboost rewarded video at " + location + " watched to the end: reward " + Reward);
+            didCompleteRewardedVideo?.Invoke(location, Reward);
         }
     }
 }

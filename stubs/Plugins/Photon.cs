@@ -56,26 +56,12 @@ public class ErrorCode
 {
     public const int AuthenticationTicketExpired = 32753;
     public const int MaxCcuReached = 32757;
-    public const int GameDoesNotExist = 32758;
-    public const int NoRandomMatchFound = 32760;
-    public const int GameClosed = 32764;
-    public const int GameFull = 32765;
-    public const int GameIdAlreadyExists = 32766;
     public const int InvalidAuthentication = 32767;
 }
 
 public enum MatchmakingMode : byte { FillRoom = 0, SerialMatching = 1, RandomMatching = 2 }
 
 public class TypedLobby { }
-
-public class AuthenticationValues
-{
-    public AuthenticationValues() { }
-
-    public AuthenticationValues(string userId) { UserId = userId; }
-
-    public string UserId { get; set; }
-}
 
 public class RoomOptions
 {

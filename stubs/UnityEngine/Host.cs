@@ -105,7 +105,7 @@ namespace UnityEngine.StandIn
             return "clicked " + target;
         }
 
-        /// <summary>What Unity calls from a UI event or an animation event: TYPE.Method or OBJECT.Method.</summary>
+        /// <summary>What Unity calls from a UI event that the scene table wires: TYPE.Method or OBJECT.Method.</summary>
         public static string Call(string target, string argument)
         {
             int dot = target.LastIndexOf('.');
@@ -119,13 +119,22 @@ namespace UnityEngine.StandIn
             foreach (MonoBehaviour mb in scripts)
             {
                 MethodInfo m = Messages.Find(mb.GetType(), method, argument == null ? 0 : 1) ?? Messages.Find(mb.GetType(), method, 0);
-                if (m == null) continue;
-                object[] args = m.GetParameters().Length == 0 ? new object[0]
-                    : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+                // A locked Selectable (Toggle, InputField) fires no event.
+                if (m == null || !R.Wired(mb, method) || mb.gameObject.components.OfType<Selectable>().Any(s => !s.interactable)) continue;
+                object[] args;
+                try
+                {
+                    args = m.GetParameters().Length == 0 ? new object[0]
+                        : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+                }
+                catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+                {
+                    throw new ArgumentException(argument + " does not fit " + target);
+                }
                 Messages.Invoke(mb, m, args);
                 calls++;
             }
-            if (calls == 0) throw new ArgumentException("no active script with " + target);
+            if (calls == 0) throw new ArgumentException("no wired UI event " + target + " is active");
             return "called " + target;
         }
 
@@ -154,14 +163,16 @@ namespace UnityEngine.StandIn
         {
             if (!go.activeInHierarchy || (go.hideFlags & HideFlags.HideInHierarchy) != 0) return;
             sb.Append(' ', depth * 2).Append(go.name);
+            Vector3 p = go.transform.position;
+            if (p.x != 0 || p.y != 0) sb.Append(" at=").Append(p.x.ToString(CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString(CultureInfo.InvariantCulture));
             foreach (Component c in go.components)
             {
                 switch (c)
                 {
                     case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
-                    case Text t when t.text.Length > 0: sb.Append(" text=\"").Append(t.text.Replace("\n", "\\n")).Append('"'); break;
+                    case Text t when t.text.Length > 0 && t.enabled: sb.Append(" text=\"").Append(t.text.Replace("\n", "\\n")).Append('"'); break;
                     case TextMesh t when t.text.Length > 0: sb.Append(" text=\"").Append(t.text.Replace("\n", "\\n")).Append('"'); break;
-                    case Image i when i.sprite != null: sb.Append(" sprite=").Append(i.sprite.name); break;
+                    case Image i when i.sprite != null && i.enabled: sb.Append(" sprite=").Append(i.sprite.name); break;
                     case SpriteRenderer s when s.sprite != null: sb.Append(" sprite=").Append(s.sprite.name); break;
                     case Toggle t: sb.Append(t.isOn ? " on" : " off").Append(t.interactable ? "" : " (locked)"); break;
                     case BoxCollider2D b when !b.enabled: sb.Append(" (no tap)"); break;

@@ -73,6 +73,7 @@ namespace UnityEngine.StandIn
     {
         internal string path;
         internal bool inactive;
+        internal bool noTap;
         internal string[] scripts;
     }
 
@@ -90,6 +91,8 @@ namespace UnityEngine.StandIn
         internal string name;
         internal readonly List<SceneEntry> entries = new List<SceneEntry>();
         internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        // The inspector-wired UI events (a Button's onClick, an InputField's or Toggle's onValueChanged).
+        internal readonly List<AnimationEvent> uiEvents = new List<AnimationEvent>();
         // "Type.Field" (or "Namespace.Type.Field") -> object path, where two scripts name different objects alike.
         internal readonly Dictionary<string, string> bindings = new Dictionary<string, string>();
     }
@@ -588,13 +591,13 @@ namespace UnityEngine.StandIn
                     def.bindings[parts[0].Trim()] = parts[1].Trim();
                     continue;
                 }
-                if (line.StartsWith("on "))
+                if (line.StartsWith("on ") || line.StartsWith("ui "))
                 {
-                    // on OBJECT: Type.Method SECONDS
+                    // on OBJECT: Type.Method SECONDS, or ui OBJECT: Type.Method
                     string[] parts = line.Substring(3).Split(new[] { ':' }, 2);
                     string[] call = parts[1].Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     int dot = call[0].LastIndexOf('.');
-                    def.events.Add(new AnimationEvent
+                    (line.StartsWith("on ") ? def.events : def.uiEvents).Add(new AnimationEvent
                     {
                         objectName = parts[0].Trim(),
                         type = call[0].Substring(0, dot),
@@ -605,8 +608,11 @@ namespace UnityEngine.StandIn
                 }
                 string[] halves = line.Split(new[] { ':' }, 2);
                 string head = halves[0].Trim();
+                bool noTap = head.EndsWith("[no tap]");
+                if (noTap) head = head.Substring(0, head.Length - "[no tap]".Length).Trim();
                 var entry = new SceneEntry
                 {
+                    noTap = noTap,
                     inactive = head.EndsWith("[inactive]"),
                     scripts = halves.Length > 1 ? halves[1].Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries) : new string[0]
                 };
@@ -614,6 +620,13 @@ namespace UnityEngine.StandIn
                 def.entries.Add(entry);
             }
             scenes[index] = def;
+        }
+
+        /// <summary>Whether the scene wires that method of that script to a UI event.</summary>
+        internal bool Wired(MonoBehaviour mb, string method)
+        {
+            return activeScene != null && activeScene.uiEvents.Any(e => e.objectName == mb.gameObject.name && e.method == method
+                && (e.type == mb.GetType().Name || e.type == mb.GetType().FullName));
         }
 
         internal void RequestScene(int index)
@@ -654,6 +667,7 @@ namespace UnityEngine.StandIn
             {
                 GameObject go = BuildPath(e.path, built);
                 if (e.inactive) go.activeSelfFlag = false;
+                if (e.noTap) go.AddComponent<BoxCollider2D>().enabled = false;
             }
             foreach (SceneEntry e in def.entries)
             {

@@ -200,6 +200,9 @@ AyarlarEkrani/SesEfektleriAcKapa: SesEfektleriAcKapa
 AyarlarEkrani/ToggleKlasikSkin: KlasikSec
 AyarlarEkrani/ToggleKraliyetSkin: KraliyetSec
 AyarlarEkrani/ToggleSuratlarSkin: SuratlarSec
+ui ToggleKlasikSkin: KlasikSec.KlasikSkinSec
+ui ToggleKraliyetSkin: KraliyetSec.KraliyetSkinSec
+ui ToggleSuratlarSkin: SuratlarSec.SuratlarSkinSec
 AyarlarEkrani/KurallarAcilis: KurallarAcilis
 KurallarEkrani [inactive]
 KurallarEkrani/KurallarKapat: KurallarKapat
@@ -229,10 +232,12 @@ FaceEkrani/FaceBaglanButton [inactive]
 ArkadaslarButton: MenuScriptleri.PencereAcilislari.ArkadaslarAc
 ArkadaslarEkrani [inactive]
 ArkadaslarEkrani/AramaInput: IsimArama InputField
+ui AramaInput: IsimArama.DegerDegisimi
 ArkadaslarEkrani/ScrollPanel
 ArkadaslarEkrani/ScrollPanel/ArkadasContent [inactive]
 ArkadaslarEkrani/ArkadaslarFaceileBaglan [inactive]
 ArkadaslarEkrani/TextFaceBaglantisiYok [inactive]
+ArkadaslarEkrani/ArkadaslarEkrani.4 [inactive]
 ArkadaslarEkrani/ArkadaslarEkrani.5 [inactive]
 ArkadaslarEkrani/ArkadaslarEkrani.6 [inactive]
 ArkadaslarEkrani/ArkadaslarEkrani.7 [inactive]

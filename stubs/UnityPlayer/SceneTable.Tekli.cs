@@ -48,6 +48,7 @@ UstIhaleText
 SolIhaleText
 DagitimBenimKartlarKapali [inactive]
 TıklaverAç [inactive]: KartlariGoster
+ui TıklaverAç: KartlariGoster.BenimKartlariAc
 bind DagitimAnimasyonu.TiklaverAc: TıklaverAç
 CanvasOyun/SagAtilan [inactive]: SagKartAtma
 CanvasOyun/UstAtilan [inactive]
@@ -60,10 +61,14 @@ IhaleBen [inactive]
 IhaleSag [inactive]
 IhaleUst [inactive]
 IhaleSol [inactive]
-KozBalonBen [inactive]
-KozBalonSag [inactive]
-KozBalonUst [inactive]
-KozBalonSol [inactive]
+KozBalonBen [inactive]: DeaktifEt
+KozBalonSag [inactive]: DeaktifEt
+KozBalonUst [inactive]: DeaktifEt
+KozBalonSol [inactive]: DeaktifEt
+on KozBalonBen: DeaktifEt.BeniDeaktifEt 2
+on KozBalonSag: DeaktifEt.BeniDeaktifEt 2
+on KozBalonUst: DeaktifEt.BeniDeaktifEt 2
+on KozBalonSol: DeaktifEt.BeniDeaktifEt 2
 SaatBen [inactive]
 SaatSag [inactive]
 SaatUst [inactive]
@@ -117,7 +122,7 @@ bind Onayla.KalkanButton: Boosterlar/KalkanAl
 bind Onayla.BoosterButonEkrani: Boosterlar
 bind IhaleKozColliderlari.IhalePaneli: IhaleEkrani
 bind IhaleKozColliderlari.KozPaneli: KozEkrani
-Baloncuk: BaloncukPencereAcKapat
+Baloncuk [no tap]: BaloncukPencereAcKapat
 bind KartlariGoster.Baloncuk: Baloncuk
 BaloncukPenceresi [inactive]
 BaloncukPenceresi/GonderGulen: GonderGulen Tiklama

@@ -1,8 +1,9 @@
 // Stand-in for the Unity player: the scenes of the build. No scene files exist; each scene is the
 // short list of objects the scripts reach by name, which scripts sit on each and which start
 // hidden (the engine makes blank objects for everything else the code names). One line an object:
-// "Parent/Child [inactive]: Script Script". "on X: T.M s" is an animation event: when object X
-// becomes active, T.M is called s seconds later.
+// "Parent/Child [inactive]: Script Script" ("[no tap]": its BoxCollider2D starts disabled). "on X: T.M s"
+// is an animation event: when object X becomes active, T.M is called s seconds later. "ui X: T.M" is
+// a UI event wired in the inspector (X's Button, InputField or Toggle calls T.M): what `call` runs.
 using System.Collections.Generic;
 
 namespace UnityPlayer

@@ -30,7 +30,7 @@ namespace MenuScriptleri.Scripts
             {
                 this.Ben = ben;
                 Cclient = new ChatClient(this) { ChatRegion = "EU" };
-                Cclient.Connect(ChatAppId, ChatVersion, new ExitGames.Client.Photon.Chat.AuthenticationValues(ben.Fuid));
+                Cclient.Connect(ChatAppId, ChatVersion, new AuthenticationValues(ben.Fuid));
 				
             }
            

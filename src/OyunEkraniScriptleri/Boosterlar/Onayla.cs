@@ -49,7 +49,7 @@ namespace OyunEkraniScriptleri.Boosterlar
         }
         private void IslemiYap(byte bedel)
         {
-            if (Ben.Tas - bedel <= 0)
+            if (Ben.Tas - bedel < 0)
             {
                 YeterliTasYok();
                 return;

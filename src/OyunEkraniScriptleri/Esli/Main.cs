@@ -21,6 +21,12 @@ namespace OyunEkraniScriptleri.Esli
         internal List<GameObject> EsiminKartlari = new List<GameObject>();
         internal List<GameObject> AcaninKartlari = new List<GameObject>();
 
+        // Açanın 13 kartının yerleri: eşiminkiler benim 13 kartlık sıramın x'lerinde; rakibinkiler
+        // yanındaki iki sütunda, KartPozisyonlari'nın 12 kartlık dizilişi iç sütunda bir kart uzamış.
+        private static readonly float[] EsimSirasiX = { -572, -475, -378, -281, -184, -87, 10, 107, 204, 301, 398, 495, 591 };
+        private static readonly float[] DisSutunY = { 417, 320, 223, 126, 29, -68, -165 };
+        private static readonly float[] IcSutunY = { 300, 203, 106, 11, -88, -185 };
+
         /// <summary>
         /// Açanın kartlarını dağıtılan elinden oluşturur: eşimse benim oynayacağım kartlar olur,
         /// rakipse yalnızca gösterilir.
@@ -43,15 +49,19 @@ namespace OyunEkraniScriptleri.Esli
                 }
             }
 
-            if (esimAciyor)
+            // KartPozisyonlari'nın sırası: maça, kupa, sinek, karo; her renk büyükten küçüğe.
+            const string renkler = Maca + Kupa + Sinek + Karo;
+            List<GameObject> sirali = (esimAciyor ? EsiminKartlari : AcaninKartlari)
+                .OrderBy(k => renkler.IndexOf(k.GetComponent<Card>().Type)).ThenByDescending(k => k.GetComponent<Card>().No).ToList();
+            // Sağdaki açanın kartları 0, soldakinin 1 numaralı tarafa dizilir.
+            byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, AcaninNumarasi) == 1 ? (byte)0 : (byte)1;
+            for (int i = 0; i < sirali.Count; i++)
             {
-                GetComponent<KartPozisyonlari>().SiraliKartlarimiAl(true);
-            }
-            else
-            {
-                // Sağdaki açanın kartları 0, soldakinin 1 numaralı tarafa dizilir.
-                byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, AcaninNumarasi) == 1 ? (byte)0 : (byte)1;
-                GetComponent<KartPozisyonlari>().AcaninSiraliKartlariniAl(yer);
+                Vector2 konum;
+                if (esimAciyor) konum = new Vector2(EsimSirasiX[i], 391f);
+                else if (i < 7) konum = new Vector2(yer == 0 ? 535f : -557f, DisSutunY[yer == 0 ? i : 6 - i]);
+                else konum = new Vector2(yer == 0 ? 419f : -441f, IcSutunY[yer == 0 ? i - 7 : 12 - i]);
+                sirali[i].GetComponent<RectTransform>().anchoredPosition = konum;
             }
         }
 
