@@ -26,9 +26,14 @@ namespace Tests
         [InlineData(true, "1.12", "BakimEkrani")]
         public void VersionCheckOpensItsScreen(bool maintenance, string version, string screen)
         {
-            // The player runs the invariant culture: under tr-TR "1.12" would read as 112.
-            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
             using var game = new Game(new Game.Options { Setup = s => { s.Maintenance = maintenance; s.Version = version; } });
+            foreach (string other in new[] { "LoginEkrani", "GuncellemeEkrani", "BakimEkrani", "HataEkrani" })
+                Assert.Equal(other == screen, game.Shown(other));
+            // A device whose culture writes decimals with a comma reads the server's version the same.
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            game.Session.Current.LoadScene(1);
+            game.Do("wait 0.5");
+            System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             foreach (string other in new[] { "LoginEkrani", "GuncellemeEkrani", "BakimEkrani", "HataEkrani" })
                 Assert.Equal(other == screen, game.Shown(other));
         }

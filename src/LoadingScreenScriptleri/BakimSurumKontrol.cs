@@ -72,6 +72,7 @@ namespace LoadingScreenScriptleri
                 if (sync == "hata")
                 {
                     HataOlustu("Karşılaşmaman gereken bir hata ile karşılaştın. Lütfen durumu bize bildir!\n Hata Kodu : 253");
+                    www.Dispose();
                     yield break;
                 }
 
@@ -98,6 +99,7 @@ namespace LoadingScreenScriptleri
             }
             else
                 HataOlustu("Sunucuya erişim sağlanamadı. Lütfen sonra tekrar dene!\n Hata Kodu : 957");
+            www.Dispose();
         }
         void BakimKontrolEt(bool bakimDurumu, string guncelSurum)
         {
@@ -115,7 +117,7 @@ namespace LoadingScreenScriptleri
         }
         void SurumKontrolEt(string guncelSurum)
         {
-            float surum = Convert.ToSingle(guncelSurum);
+            float surum = Convert.ToSingle(guncelSurum, System.Globalization.CultureInfo.InvariantCulture);
 
             // A server version equal to or below the build's opens login, e.g. 1.12 or 1.1 against
             // a build of 1.12; 1.13 opens the update screen.

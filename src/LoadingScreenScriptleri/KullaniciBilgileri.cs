@@ -146,6 +146,7 @@ namespace LoadingScreenScriptleri
             {
                 Debug.Log(www.error);
             }
+            www.Dispose();
         }
 
         internal class Degisenler
