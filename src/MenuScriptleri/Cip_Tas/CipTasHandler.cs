@@ -208,6 +208,7 @@ namespace MenuScriptleri.Cip_Tas
 						break;
 				}
 			}
+			www.Dispose();
 		}
 
 		IEnumerator Tas(int orjinalTas, int eklenenTas)

@@ -156,7 +156,9 @@ namespace MenuScriptleri.Scripts
                     {
                         Debug.Log(e.Message);
                         ArkadasResmi = MisafirResmi;
+                        Destroy(textFb2);
                     }
+                    url.Dispose();
 
 
                     var yeniArkadas = Instantiate(ArkadasPrefab, new Vector2(0, 0), Quaternion.identity);

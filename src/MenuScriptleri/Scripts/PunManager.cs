@@ -245,7 +245,9 @@ namespace MenuScriptleri.Scripts
                     {
                         Debug.Log(ex.Message);
                         arkadasinResmi = MisafirResmi;
+                        Destroy(textFb2);
                     }
+                    url.Dispose();
                 }
                 if (arkadasinResmi != null)
                 {
