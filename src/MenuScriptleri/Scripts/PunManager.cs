@@ -359,7 +359,13 @@ namespace MenuScriptleri.Scripts
         }
         public override void OnPhotonCreateRoomFailed(object[] codeAndMsg)
         {
-            if (PartiHazirlikStage) return;
+            if (PartiHazirlikStage)
+            {
+                PartiHazirlikStage = false;
+                GetComponent<ChatManager>().Cevrimiciyim();
+                BilgiMesajiYayinla("Tekrar dene!");
+                return;
+            }
             RoomOptions RoomOptions = new RoomOptions()
             {
                 IsOpen = true,
