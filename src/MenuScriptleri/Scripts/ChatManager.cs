@@ -88,6 +88,7 @@ namespace MenuScriptleri.Scripts
             DavetEkrani.transform.GetChild(4).GetComponent<DavetiKabulEt>().GirilecekPartiOdasininAdi = partiOdasi;
             DavetEkrani.transform.GetChild(5).GetComponent<DavetiReddet>().BanaDavetGonderenFuid = davetEdenArkadasFuid;
             DavetEkrani.SetActive(true);
+            CancelInvoke("DaveteYanitVermedim");
             Invoke("DaveteYanitVermedim",20);
 
         }
@@ -209,16 +210,19 @@ namespace MenuScriptleri.Scripts
 			{
 				return;
 			}
-			var gelenMesajiYollayan = senders[0];
-			var gelenMesaj = messages[0].ToString();
-			if (gelenMesajiYollayan == Ben.Fuid)
+			for (int i = 0; i < senders.Length; i++)
 			{
-				GelenMesajiYazdir(Ben.AdSoyad, gelenMesaj, true);
-			}
-			else
-			{
-				var mesajiYollayanPhotonPlayer = FuidiIsmeCevir(gelenMesajiYollayan);
-				GelenMesajiYazdir(mesajiYollayanPhotonPlayer, gelenMesaj, false); 
+				var gelenMesajiYollayan = senders[i];
+				var gelenMesaj = messages[i].ToString();
+				if (gelenMesajiYollayan == Ben.Fuid)
+				{
+					GelenMesajiYazdir(Ben.AdSoyad, gelenMesaj, true);
+				}
+				else
+				{
+					var mesajiYollayanPhotonPlayer = FuidiIsmeCevir(gelenMesajiYollayan);
+					GelenMesajiYazdir(mesajiYollayanPhotonPlayer, gelenMesaj, false); 
+				}
 			}
 		}
 
@@ -276,30 +280,23 @@ namespace MenuScriptleri.Scripts
 							arkadas.transform.GetChild(5).gameObject.SetActive(true);
 							arkadas.transform.GetChild(2).GetComponent<Image>().enabled = false;
 							arkadas.transform.GetChild(4).GetComponent<Text>().enabled = false;
-							ArkadaslarBildirimSayisiGuncelle(true);
+							ArkadaslarBildirimSayisiGuncelle();
 							break;
 						case ChatUserStatus.Offline:
 							GetComponent<ArkadasSiralama>().GuncellenenArkadasinPozisyonunuAyarla(false, fuid);
 							arkadas.transform.GetChild(5).gameObject.SetActive(false);
 							arkadas.transform.GetChild(2).GetComponent<Image>().enabled = true;
 							arkadas.transform.GetChild(4).GetComponent<Text>().enabled = true;
-							ArkadaslarBildirimSayisiGuncelle(false);
+							ArkadaslarBildirimSayisiGuncelle();
 							break;
 					}
 				}
 			}
 		}
 
-		private void ArkadaslarBildirimSayisiGuncelle(bool isOnline)
+		private void ArkadaslarBildirimSayisiGuncelle()
 		{
-			if (isOnline)
-			{
-				OnlineArkadasSayisi++;
-			}
-			else
-			{
-				OnlineArkadasSayisi--;
-			}
+			OnlineArkadasSayisi = Arkadaslar.Count(a => a.transform.GetChild(5).gameObject.activeSelf);
 
 			if (OnlineArkadasSayisi < 1)
 			{
