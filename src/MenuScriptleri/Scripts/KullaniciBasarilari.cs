@@ -478,7 +478,7 @@ namespace MenuScriptleri.Scripts
                 // 1 yýldýzý gri Banner Beyaz Yýldýz
                 Rekabetci.transform.GetChild(2).gameObject.SetActive(false);
                 // Level'ý gösteren zýr bar
-                Rekabetci.transform.GetChild(3).gameObject.GetComponent<Image>().fillAmount = Ben.KazanilanOyun / (float)50;
+                Rekabetci.transform.GetChild(3).gameObject.GetComponent<Image>().fillAmount = Ben.Cip / 100000f;
                 Rekabetci.transform.GetChild(3).gameObject.SetActive(false);
                 // Baţarý adý
                 Rekabetci.transform.GetChild(5).gameObject.GetComponent<Text>().text = "100.000 çip kazan";
@@ -486,7 +486,7 @@ namespace MenuScriptleri.Scripts
                 Rekabetci.transform.GetChild(6).gameObject.GetComponent<Text>().text = "100";
                 Rekabetci.transform.GetChild(6).gameObject.SetActive(false);
                 // Progress text
-                Rekabetci.transform.GetChild(7).gameObject.GetComponent<Text>().text = Ben.KazanilanOyun + " / " + 50;
+                Rekabetci.transform.GetChild(7).gameObject.GetComponent<Text>().text = Ben.Cip + " / " + 100000;
                 Rekabetci.transform.GetChild(7).gameObject.SetActive(false);
                 // Baţarý üste panel animation
                 Rekabetci.transform.GetChild(8).gameObject.SetActive(true);
