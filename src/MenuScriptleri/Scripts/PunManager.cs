@@ -245,7 +245,9 @@ namespace MenuScriptleri.Scripts
                     {
                         Debug.Log(ex.Message);
                         arkadasinResmi = MisafirResmi;
+                        Destroy(textFb2);
                     }
+                    url.Dispose();
                 }
                 if (arkadasinResmi != null)
                 {
@@ -357,7 +359,13 @@ namespace MenuScriptleri.Scripts
         }
         public override void OnPhotonCreateRoomFailed(object[] codeAndMsg)
         {
-            if (PartiHazirlikStage) return;
+            if (PartiHazirlikStage)
+            {
+                PartiHazirlikStage = false;
+                GetComponent<ChatManager>().Cevrimiciyim();
+                BilgiMesajiYayinla("Tekrar dene!");
+                return;
+            }
             RoomOptions RoomOptions = new RoomOptions()
             {
                 IsOpen = true,
