@@ -82,8 +82,8 @@ namespace Tests
             public readonly List<Sira> Siralar = new();
         }
 
-        /// <summary>Plays the game on from the end of the bidding (a computer chooses trump within a
-        /// second unless I have chosen) to the result screen. Whenever an open hand (mine, my
+        /// <summary>Plays the game on from the end of the bidding (a computer chooses trump within two
+        /// seconds unless I have chosen) to the result screen. Whenever an open hand (mine, my
         /// partner's when I won the bid, the açan's when the other team did) plays, the card is checked
         /// against it. At each turn that is mine to play (mine, and my partner's when I won the bid)
         /// it taps a card of the other hand that was allowed at its last turn (it must be refused),
@@ -93,7 +93,7 @@ namespace Tests
         private static Oyun Oyna(Game game, ISet<Kart> benim, Func<List<Kart>, Kart> sec)
         {
             Bekle(game, () => Sayaclar(game, 1).All(n => n > 0), 60);
-            game.Do("wait 1.5");
+            game.Do("wait 2.5");
             Bekle(game, () => !game.Shown("KozEkrani"), 17);
             int[] gerekli = Sayaclar(game, 1), alinan = Sayaclar(game, 0);
             var oyun = new Oyun { Koz = Koz(game), Biz = gerekli[0] != 2, Ihale = gerekli.Max() };
@@ -508,6 +508,59 @@ namespace Tests
                 Assert.True(s.Yasal.Contains(s.Oynanan), "seat " + s.Yer + " played " + s.Oynanan + " of " + string.Join(" ", s.El) + ", allowed " + string.Join(" ", s.Yasal));
             }
             game.NoScriptErrors();
+        }
+
+        [Fact]
+        public void MyCardPlayedWhileTheAcansHandSlidesLetsHisSlideGoOn()
+        {
+            using var game = MenuTests.Guest();
+            var benim = Otur(game);
+            double Uzak((float X, float Y) a, (float X, float Y) b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
+            for (int oyunNo = 0; ; oyunNo++)
+            {
+                Assert.True(oyunNo < 30, "the açan on my left moved no card as I played in 30 games");
+                for (double t = 0; Sayaclar(game, 1).Any(n => n == 0); t += 0.25)
+                {
+                    Assert.True(t < 60, "the bidding did not end");
+                    game.Do(game.Shown("IhaleEkrani") ? "click IhalePas" : "wait 0.25");
+                }
+                if (Sayaclar(game, 1)[0] == 2) Bekle(game, () => AcikYerleri(game, benim).Count == 13, 3);
+                if (Sayaclar(game, 1)[0] != 2 || AcikYerleri(game, benim)[0].X > 0)
+                {
+                    Oyna(game, benim, yasal => yasal[0]);
+                    benim = Ac(game);
+                    continue;
+                }
+                // The açan on my left plays just before me: his hand slides to its new places and
+                // I play while it is halfway there; no card of his may go back.
+                while (!game.Shown("SonucEkrani"))
+                {
+                    Kart[] yer = Yerdekiler(game, benim);
+                    if (yer[3] == null || yer[0] != null)
+                    {
+                        game.Do("wait 0.05");
+                        continue;
+                    }
+                    int baslayan = Enumerable.Range(0, 4).First(i => yer[i] != null && yer[(i + 3) % 4] == null);
+                    var once = Enumerable.Range(0, 4).Select(i => yer[(baslayan + i) % 4]).TakeWhile(k => k != null).ToList();
+                    Kart kart = Yasal(Kartlar(game).Where(benim.Contains).ToList(), once, Koz(game), false)[0];
+                    Tikla(game, kart, 1);
+                    game.Do("wait 0.4");
+                    var yolda = AcikYerleri(game, benim);
+                    Tikla(game, kart, 1);
+                    var sonra = AcikYerleri(game, benim);
+                    game.Do("wait 1.5");
+                    var son = AcikYerleri(game, benim);
+                    if (Enumerable.Range(0, son.Count).Any(i => Uzak(yolda[i], son[i]) > 1))
+                    {
+                        Assert.All(Enumerable.Range(0, son.Count), i => Assert.True(Uzak(sonra[i], son[i]) <= Uzak(yolda[i], son[i]), "card " + i + " went back"));
+                        game.NoScriptErrors();
+                        return;
+                    }
+                    Bekle(game, () => Yerdekiler(game, benim)[0] == null || game.Shown("SonucEkrani"), 10);
+                }
+                benim = Ac(game);
+            }
         }
 
         [Fact]

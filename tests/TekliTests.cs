@@ -104,14 +104,14 @@ namespace Tests
             public readonly List<(List<Kart> El, List<Kart> Yasal, List<Kart> Reddedilen, Kart Oynanan, bool Sure)> Siralarim = new();
         }
 
-        /// <summary>Plays the game on from the end of the bidding (a computer chooses trump within a
-        /// second unless I have chosen) to the result screen: at each of my turns it taps up to four cards the rules
+        /// <summary>Plays the game on from the end of the bidding (a computer chooses trump within two
+        /// seconds unless I have chosen) to the result screen: at each of my turns it taps up to four cards the rules
         /// forbid (those of the suit led first, then trumps), then the card `sec` picks among the allowed (or, where it picks none, lets the clock run out).</summary>
         private static Oyun Oyna(Game game, Func<List<Kart>, Kart> sec)
         {
             var oyun = new Oyun();
             Bekle(game, () => Sayaclar(game, 1).All(n => n > 0), 60);
-            game.Do("wait 1.5");
+            game.Do("wait 2.5");
             Bekle(game, () => !game.Shown("KozEkrani"), 17);
             string koz = Koz(game);
             int[] gerekli = Sayaclar(game, 1), alinan = Sayaclar(game, 0);

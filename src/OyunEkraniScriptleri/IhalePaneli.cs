@@ -949,7 +949,7 @@ namespace OyunEkraniScriptleri
                 else
                 {
                     GetComponent<Rpc>().SonOynayanOyuncu = kim;
-                    var saniye = UnityEngine.Random.Range(1, 2);
+                    var saniye = UnityEngine.Random.Range(1, 3);
                     yield return new WaitForSeconds(saniye);
                     photonView.RPC("IhaleGonder", PhotonTargets.All, (byte)ihale, kim);
                 }
@@ -964,7 +964,7 @@ namespace OyunEkraniScriptleri
                 else
                 {
                     GetComponent<Rpc>().SonOynayanOyuncu = kim;
-                    var saniye = UnityEngine.Random.Range(1, 2);
+                    var saniye = UnityEngine.Random.Range(1, 3);
                     yield return new WaitForSeconds(saniye);
                     photonView.RPC("KozuGonder", PhotonTargets.All, koz, kim);
                 }

@@ -51,7 +51,10 @@ namespace OyunEkraniScriptleri
         IEnumerator CezaCallBack(WWW www)
         {
             yield return www;
-            Debug.Log("cezamı ödedim");
+            if (www.error == null && KullaniciTanimliScriptler.Sifreleme.DecryptRijndael(www.text) == "başarılı")
+                Debug.Log("cezamı ödedim");
+            else
+                Debug.Log("ceza ödenemedi");
             yield return new WaitForSeconds(1);
             SceneManager.LoadScene(2);
         }

@@ -11,11 +11,11 @@ namespace OyunEkraniScriptleri
         {
             if (SceneManager.GetActiveScene().name == "GSingle")
             {
-                StopCoroutine(ScriptsObjesi.GetComponent<Tekli.OyunBitti>().GeriSayim());
+                ScriptsObjesi.GetComponent<Tekli.OyunBitti>().StopAllCoroutines();
             }
             else
             {
-                StopCoroutine(ScriptsObjesi.GetComponent<Esli.OyunBitti>().GeriSayim());
+                ScriptsObjesi.GetComponent<Esli.OyunBitti>().StopAllCoroutines();
             }
 
             PhotonNetwork.Disconnect();

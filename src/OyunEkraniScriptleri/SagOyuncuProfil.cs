@@ -28,7 +28,7 @@ namespace OyunEkraniScriptleri
                 return;
             }
 
-            if (Oyuncu.IsYapayZeka)
+            if (Oyuncu != null && Oyuncu.IsYapayZeka)
             {
                 BilgiMesaji.transform.GetChild(0).gameObject.GetComponent<Text>().color = new Color32(255, 0, 0, 255);
                 BilgiMesaji.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Bilgisayarların profili yok";

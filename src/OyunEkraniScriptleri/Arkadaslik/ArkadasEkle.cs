@@ -23,7 +23,7 @@ namespace OyunEkraniScriptleri.Arkadaslik
             }
             else
             {
-                BenimFuid = GameObject.Find("Scripts").GetComponent<OyuncuProfilleri>().BenimFuid;
+                BenimFuid = PhotonNetwork.player.CustomProperties["fuid"].ToString();
             }
 
             if (ArkadasFuid != "0" && BenimFuid != "0")

@@ -49,6 +49,7 @@ namespace OyunEkraniScriptleri.Arkadaslik
                 BilgiMesaji.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Arkadaşlık talebi kabul edildi.";
                 BilgiMesaji.transform.GetChild(0).gameObject.SetActive(true);
             }
+            www.Dispose();
         }
     }
 }

@@ -786,7 +786,7 @@ namespace OyunEkraniScriptleri.Esli
 			if (kim == GetComponent<Rpc>().SonOynayanOyuncu) { yield break; }
 			GetComponent<Rpc>().SonOynayanOyuncu = kim;
 
-			int saniye = Random.Range(1, 2);
+			int saniye = Random.Range(1, 3);
 			yield return new WaitForSeconds(saniye);
 
 			photonView.RPC("IhaleGonder", PhotonTargets.All, (byte)ihale, kim);
@@ -797,7 +797,7 @@ namespace OyunEkraniScriptleri.Esli
 			if (GetComponent<Rpc>().SonOynayanOyuncu == kim) { yield break; }
 			GetComponent<Rpc>().SonOynayanOyuncu = kim;
 
-			int saniye = Random.Range(1, 2);
+			int saniye = Random.Range(1, 3);
 			yield return new WaitForSeconds(saniye);
 			
 			photonView.RPC("KozuGonder", PhotonTargets.All, koz, kim);

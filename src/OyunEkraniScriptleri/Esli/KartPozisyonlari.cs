@@ -5,8 +5,9 @@
  * key and then by No descending, writes the words back, and hands the new list to a dispatcher.
  * The dispatcher picks one coroutine by card count, and only counts one to twelve are moved. The
  * Kart coroutines lay a hand out as a single row, and the AKart coroutines lay one out in up to
- * two columns on a side chosen by a byte. Every coroutine shares the GecenZaman clock and the
- * Zaman and ArtisMiktari settings, so overlapping animations affect each other's timing.
+ * two columns on a side chosen by a byte. Every coroutine shares the Zaman and ArtisMiktari
+ * settings but counts its own slide on a clock of its own, so overlapping animations keep their
+ * timing.
  */
 using System;
 using System.Collections;
@@ -27,7 +28,7 @@ namespace OyunEkraniScriptleri.Esli
 	{
 		/// <summary>
 		/// Entry point for the horizontal row. The flag picks which Main list is sorted and is
-		/// stored in KartEsiminMi, where the Kart coroutines read it later to choose the row
+		/// stored in KartEsiminMi, where the Kart coroutines read it as they start to choose the row
 		/// height. The list held by Main is never reordered here. Only a new sorted list goes on to
 		/// the dispatcher, and the method returns nothing.
 		/// </summary>
@@ -43,9 +44,9 @@ namespace OyunEkraniScriptleri.Esli
 				// With false the coroutine later targets the row at y = -422.3.
 				this.Kartlar = base.GetComponent<Main>().BenimKartlarim;
 			}
-			// The flag is kept in a field instead of being passed to the coroutine, so the height
-			// is read only after the coroutine's 0.3 second pause. A second call with the other
-			// flag during that pause therefore also moves the first animation onto the new row.
+			// The flag is kept in a field instead of being passed to the coroutine; each coroutine
+			// copies it as it starts, so a second call with the other flag during the 0.3 second
+			// pause leaves the first animation on its own row.
 			this.KartEsiminMi = kartEsiminMi;
 			// The first pass rewrites Card.Type in place, turning each suit word into a letter key
 			// so that a plain ascending string sort gives the suit order maca, kupa, sinek, karo
@@ -168,18 +169,17 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart12(List<GameObject> siraliKartlarim)
 		{
-			// Resets the clock shared by every coroutine of this component, before the pause. Any
-			// slide still running reads the same field, so it is rewound as well. While two
-			// coroutines run, the clock gains 0.02 per frame instead of 0.01.
-			this.GecenZaman = 0f;
+			// This slide's own clock, set before the pause. A slide still running keeps its own, so
+			// neither rewinds nor speeds up the other.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Waits 0.3 seconds of scaled game time before any card moves. Start positions are
 			// read after this wait, so any movement made by other code during it becomes the
 			// starting point.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			// The row height is taken from KartEsiminMi as it stands after the wait, not as it was
-			// when the coroutine started.
-			if (this.KartEsiminMi)
+			// The row height is taken from KartEsiminMi as it was when the coroutine started.
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -234,26 +234,26 @@ namespace OyunEkraniScriptleri.Esli
 			// The tween counts frames: with Zaman 0.3 and ArtisMiktari 0.01 the loop runs about 31
 			// frames, and t steps by 1/30 from 0 towards 1. It ignores Time.deltaTime, so the
 			// slide takes about half a second at 60 fps and longer at lower frame rates.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				// Uses Lerp with t = GecenZaman / Zaman. At t = 0.5, a card starting at (0, -600)
+				// Uses Lerp with t = gecenZaman / Zaman. At t = 0.5, a card starting at (0, -600)
 				// and heading for (-569, -422.3) sits at (-284.5, -511.15). Vector2.Lerp clamps t
 				// to the range 0 to 1.
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
-				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, this.GecenZaman / this.Zaman);
-				krt12.anchoredPosition = Vector2.Lerp(origin12, targetPos12, this.GecenZaman / this.Zaman);
-				// Advances the shared clock by one fixed step per frame, whatever the real elapsed
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
+				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, gecenZaman / this.Zaman);
+				krt12.anchoredPosition = Vector2.Lerp(origin12, targetPos12, gecenZaman / this.Zaman);
+				// Advances this slide's clock by one fixed step per frame, whatever the real elapsed
 				// time.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				// yield return null resumes this coroutine on the next frame, after that frame's
 				// Update calls.
 				yield return null;
@@ -267,14 +267,15 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart11(List<GameObject> siraliKartlarim)
 		{
-			// Starting this coroutine also rewinds the clock of any slide already running, because
-			// the field is shared.
-			this.GecenZaman = 0f;
+			// Starting this coroutine leaves the clock of any slide already running alone, because
+			// each has its own.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// During this pause the cards stay where they were and can still be moved by other
 			// code.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -320,22 +321,22 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin11 = krt11.anchoredPosition;
 			// The test is <=, so the body also runs with t = 0. The first frame places each card
 			// exactly at its captured start before it begins to move.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
-				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, this.GecenZaman / this.Zaman);
-				// With another coroutine running, both add to this field, and each sees t grow
-				// twice as fast.
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
+				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, gecenZaman / this.Zaman);
+				// Another coroutine running adds only to its own clock, so t grows at the same
+				// rate.
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -347,13 +348,13 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart10(List<GameObject> siraliKartlarim)
 		{
-			// Resetting before the wait means the clock reads zero for the whole pause unless
-			// another running coroutine advances it.
-			this.GecenZaman = 0f;
+			// Set before the wait, the clock reads zero for the whole pause.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			yield return new WaitForSeconds(0.3f);
 			float num;
 			// A true flag gives the row at y 391, and false gives the row at y -422.3.
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -396,20 +397,20 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin10 = krt10.anchoredPosition;
 			// The loop stops once the clock exceeds Zaman. The final frame's t is the last value
 			// that did not pass Zaman, at or just under 1.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
 				// A constant step per frame makes the motion linear in frames, not in seconds.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -421,14 +422,14 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart9(List<GameObject> siraliKartlarim)
 		{
-			// Same shared-clock reset. With one coroutine running, the clock goes 0, 0.01, 0.02
-			// and so on, one step per frame.
-			this.GecenZaman = 0f;
+			// Same own-clock start. The clock goes 0, 0.01, 0.02 and so on, one step per frame.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// WaitForSeconds uses scaled time, so a Time.timeScale of 0 would hold the cards here
 			// indefinitely.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -465,21 +466,21 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin7 = krt7.anchoredPosition;
 			Vector2 origin8 = krt8.anchoredPosition;
 			Vector2 origin9 = krt9.anchoredPosition;
-			// About 31 iterations: at GecenZaman 0.15, t = 0.5, and every card is halfway along
+			// About 31 iterations: at gecenZaman 0.15, t = 0.5, and every card is halfway along
 			// its path.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
 				// Adding 0.01 against Zaman 0.3 gives t steps of 1/30.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -492,11 +493,12 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator Kart8(List<GameObject> siraliKartlarim)
 		{
 			// The clock is reset on every start, so each sort restarts the slide timing from zero.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Nothing moves for 0.3 seconds after the sort.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -533,19 +535,19 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin8 = krt8.anchoredPosition;
 			// Each frame sets all eight positions from the same t, so the cards move in step and
 			// arrive together.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
 				// The frame count depends only on Zaman / ArtisMiktari, not on the number of
 				// cards.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -557,13 +559,13 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart7(List<GameObject> siraliKartlarim)
 		{
-			// This is the same field every other layout coroutine uses, so any slide already
-			// running is rewound as well.
-			this.GecenZaman = 0f;
+			// A clock of this slide alone, so any slide already running is not rewound.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Both row heights are chosen only after this pause.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -597,18 +599,18 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin7 = krt7.anchoredPosition;
 			// Frame-driven: at 30 fps the slide lasts about a second, and at 60 fps about half
 			// that.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
 				// The step is applied after the positions are set, so the first frame draws with t
 				// = 0.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -620,13 +622,14 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart6(List<GameObject> siraliKartlarim)
 		{
-			// Resetting shared state here also affects any other coroutine of this component that
-			// is still looping.
-			this.GecenZaman = 0f;
+			// Its own clock, so no other coroutine of this component that is still looping is
+			// affected.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// The cards keep their current positions during this pause.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -657,16 +660,16 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin5 = krt5.anchoredPosition;
 			Vector2 origin6 = krt6.anchoredPosition;
 			// The positions are recomputed every frame until the clock passes 0.3.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
 				// Every running coroutine advances this same field.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -678,12 +681,13 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart5(List<GameObject> siraliKartlarim)
 		{
-			// Same shared-clock reset as the other layouts.
-			this.GecenZaman = 0f;
+			// Same own-clock start as the other layouts.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Waits in scaled time before reading positions.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -710,17 +714,17 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin3 = krt3.anchoredPosition;
 			Vector2 origin4 = krt4.anchoredPosition;
 			Vector2 origin5 = krt5.anchoredPosition;
-			// At GecenZaman 0.1, t = 1/3, and a card from (0, 0) heading for (-215, -422.3) sits
+			// At gecenZaman 0.1, t = 1/3, and a card from (0, 0) heading for (-215, -422.3) sits
 			// near (-71.7, -140.8).
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
 				// Adds one 0.01 step to the clock for this frame.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -733,11 +737,12 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator Kart4(List<GameObject> siraliKartlarim)
 		{
 			// The reset here also restarts timing for any unfinished slide.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Positions stay put for this 0.3 second pause.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -762,14 +767,14 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin4 = krt4.anchoredPosition;
 			// This loop runs for the same number of frames as the twelve-card layout, whatever the
 			// hand size.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
 				// The clock advances once per pass of the loop.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -781,11 +786,12 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator Kart3(List<GameObject> siraliKartlarim)
 		{
 			// Shared clock reset.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// The row height is read after this wait, so a later flag change still counts.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -807,14 +813,14 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin2 = krt2.anchoredPosition;
 			Vector2 origin3 = krt3.anchoredPosition;
 			// About 31 frames with the default settings.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
 				// Vector2.Lerp places the card at origin + (target - origin) * t.
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
 				// A constant step per frame.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -825,12 +831,13 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart2(List<GameObject> siraliKartlarim)
 		{
-			// Starting this coroutine resets the shared clock for every coroutine running here.
-			this.GecenZaman = 0f;
+			// Starting this coroutine starts a clock of its own.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// Nothing moves during this pause.
 			yield return new WaitForSeconds(0.3f);
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -848,13 +855,13 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin = krt.anchoredPosition;
 			Vector2 origin2 = krt2.anchoredPosition;
 			// The loop continues while the clock is at most Zaman.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
 				// The same t drives both cards, so they arrive on the same frame.
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				// Steps the shared clock.
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				// Steps this slide's clock.
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -865,14 +872,15 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator Kart1(List<GameObject> siraliKartlarim)
 		{
-			// Even a one-card slide rewinds the shared clock for any other coroutine still
-			// running.
-			this.GecenZaman = 0f;
+			// Even a one-card slide counts on a clock of its own.
+			float gecenZaman = 0f;
+			bool kartEsiminMi = this.KartEsiminMi;
 			// The same 0.3 second pause as the larger layouts.
 			yield return new WaitForSeconds(0.3f);
-			// The row height again comes from KartEsiminMi, not from a parameter.
+			// The row height again comes from KartEsiminMi as it was at the start, not from a
+			// parameter.
 			float num;
-			if (this.KartEsiminMi)
+			if (kartEsiminMi)
 			{
 				num = 391f;
 			}
@@ -888,13 +896,13 @@ namespace OyunEkraniScriptleri.Esli
 			// The card's position when the pause ends becomes the start of the path.
 			Vector2 origin = krt.anchoredPosition;
 			// About 31 frames with Zaman 0.3 and ArtisMiktari 0.01.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
 				// At t = 1 this puts the card exactly on the target, and Lerp never overshoots
 				// because it clamps t.
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
 				// One step per frame, regardless of elapsed time.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				// Resumes on the next frame.
 				yield return null;
 			}
@@ -1026,9 +1034,9 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart12(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			// Shares GecenZaman with the Kart coroutines, so starting a column slide also rewinds
-			// a row slide that is still running, and the reverse.
-			this.GecenZaman = 0f;
+			// Its own clock, so starting a column slide does not rewind a row slide that is still
+			// running, nor the reverse.
+			float gecenZaman = 0f;
 			// Cards hold their positions for 0.3 seconds of scaled time.
 			yield return new WaitForSeconds(0.3f);
 			// Every target defaults to (0, 0). When yer is neither 0 nor 1, no branch below runs,
@@ -1112,24 +1120,24 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin12 = krt12.anchoredPosition;
 			// The same frame-counted loop as the row layouts: about 31 frames at the default
 			// settings.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
 				// At t = 1/3, a card starting at (0, 0) bound for (535, 417) sits near (178.3,
 				// 139).
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
-				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, this.GecenZaman / this.Zaman);
-				krt12.anchoredPosition = Vector2.Lerp(origin12, targetPos12, this.GecenZaman / this.Zaman);
-				// Each frame adds 0.01, or more in total if other coroutines are also running.
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
+				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, gecenZaman / this.Zaman);
+				krt12.anchoredPosition = Vector2.Lerp(origin12, targetPos12, gecenZaman / this.Zaman);
+				// Each frame adds 0.01, whatever other coroutines are running.
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1141,7 +1149,7 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator AKart11(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
 			// Shared-clock reset, as in every AKart coroutine.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			// The pause runs before any target is chosen.
 			yield return new WaitForSeconds(0.3f);
 			// The (0, 0) defaults remain the targets for any yer other than 0 and 1.
@@ -1213,20 +1221,20 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin10 = krt10.anchoredPosition;
 			Vector2 origin11 = krt11.anchoredPosition;
 			// Moves all eleven cards by the same t each frame.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
-				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
+				krt11.anchoredPosition = Vector2.Lerp(origin11, targetPos11, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1237,8 +1245,8 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart10(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			// Resets the one clock every coroutine here shares.
-			this.GecenZaman = 0f;
+			// Starts this slide's own clock.
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1301,21 +1309,21 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin8 = krt8.anchoredPosition;
 			Vector2 origin9 = krt9.anchoredPosition;
 			Vector2 origin10 = krt10.anchoredPosition;
-			// Runs until the shared clock passes Zaman.
-			while (this.GecenZaman <= this.Zaman)
+			// Runs until its clock passes Zaman.
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, this.GecenZaman / this.Zaman);
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				krt10.anchoredPosition = Vector2.Lerp(origin10, targetPos10, gecenZaman / this.Zaman);
 				// A fixed increment per frame.
-				this.GecenZaman += this.ArtisMiktari;
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1327,7 +1335,7 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator AKart9(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
 			// The same clock reset as the others.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1387,18 +1395,18 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin8 = krt8.anchoredPosition;
 			Vector2 origin9 = krt9.anchoredPosition;
 			// About 31 frames at the default Zaman and ArtisMiktari.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				krt9.anchoredPosition = Vector2.Lerp(origin9, targetPos9, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1410,7 +1418,7 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator AKart8(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
 			// The clock is reset before the wait.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1464,17 +1472,17 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin7 = krt7.anchoredPosition;
 			Vector2 origin8 = krt8.anchoredPosition;
 			// All eight cards share one t per frame.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				krt8.anchoredPosition = Vector2.Lerp(origin8, targetPos8, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1486,7 +1494,7 @@ namespace OyunEkraniScriptleri.Esli
 		private IEnumerator AKart7(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
 			// Shared-clock reset.
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1534,16 +1542,16 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin6 = krt6.anchoredPosition;
 			Vector2 origin7 = krt7.anchoredPosition;
 			// The same frame-counted tween.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				krt7.anchoredPosition = Vector2.Lerp(origin7, targetPos7, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1554,7 +1562,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart6(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1599,15 +1607,15 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin5 = krt5.anchoredPosition;
 			Vector2 origin6 = krt6.anchoredPosition;
 			// About 31 frames, the same as every layout.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				krt6.anchoredPosition = Vector2.Lerp(origin6, targetPos6, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1618,7 +1626,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart5(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1657,14 +1665,14 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin4 = krt4.anchoredPosition;
 			Vector2 origin5 = krt5.anchoredPosition;
 			// A linear slide from the captured start to the target.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				krt5.anchoredPosition = Vector2.Lerp(origin5, targetPos5, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1675,7 +1683,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart4(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1708,13 +1716,13 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin3 = krt3.anchoredPosition;
 			Vector2 origin4 = krt4.anchoredPosition;
 			// About 31 frames at the default settings.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				krt4.anchoredPosition = Vector2.Lerp(origin4, targetPos4, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1725,7 +1733,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart3(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1752,13 +1760,13 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin = krt.anchoredPosition;
 			Vector2 origin2 = krt2.anchoredPosition;
 			Vector2 origin3 = krt3.anchoredPosition;
-			// The shared-clock loop.
-			while (this.GecenZaman <= this.Zaman)
+			// The own-clock loop.
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				krt3.anchoredPosition = Vector2.Lerp(origin3, targetPos3, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1769,7 +1777,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart2(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			Vector2 targetPos = new Vector2(0f, 0f);
 			Vector2 targetPos2 = new Vector2(0f, 0f);
@@ -1792,11 +1800,11 @@ namespace OyunEkraniScriptleri.Esli
 			Vector2 origin = krt.anchoredPosition;
 			Vector2 origin2 = krt2.anchoredPosition;
 			// About 31 frames.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				krt2.anchoredPosition = Vector2.Lerp(origin2, targetPos2, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1807,7 +1815,7 @@ namespace OyunEkraniScriptleri.Esli
 		/// </summary>
 		private IEnumerator AKart1(List<GameObject> acaninSiraliKartlari, byte yer)
 		{
-			this.GecenZaman = 0f;
+			float gecenZaman = 0f;
 			yield return new WaitForSeconds(0.3f);
 			// Stays at (0, 0) if yer matches neither branch.
 			Vector2 targetPos = new Vector2(0f, 0f);
@@ -1826,11 +1834,11 @@ namespace OyunEkraniScriptleri.Esli
 			RectTransform krt = acaninSiraliKartlari[0].GetComponent<RectTransform>();
 			Vector2 origin = krt.anchoredPosition;
 			// Frame-counted like every other layout.
-			while (this.GecenZaman <= this.Zaman)
+			while (gecenZaman <= this.Zaman)
 			{
 				// At t = 0.5 a card from (0, 0) is at (267.5, 30) for yer 0.
-				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, this.GecenZaman / this.Zaman);
-				this.GecenZaman += this.ArtisMiktari;
+				krt.anchoredPosition = Vector2.Lerp(origin, targetPos, gecenZaman / this.Zaman);
+				gecenZaman += this.ArtisMiktari;
 				yield return null;
 			}
 			yield break;
@@ -1848,7 +1856,7 @@ namespace OyunEkraniScriptleri.Esli
 		protected List<GameObject> AcaninKartlari;
 
 		/// <summary>
-		/// Tween length in clock units, not seconds. It divides GecenZaman to give the Lerp factor,
+		/// Tween length in clock units, not seconds. It divides a slide's clock to give the Lerp factor,
 		/// so it must stay above zero. Being protected without SerializeField, Unity does not
 		/// serialize it, and the initializer value is the one used.
 		/// </summary>
@@ -1861,14 +1869,14 @@ namespace OyunEkraniScriptleri.Esli
 		protected float ArtisMiktari = 0.01f;
 
 		/// <summary>
-		/// Set by SiraliKartlarimiAl and read by the Kart coroutines after their pause: true
-		/// selects the row at y 391, false the row at y -422.3.
+		/// Set by SiraliKartlarimiAl and read by the Kart coroutines as they start: true selects
+		/// the row at y 391, false the row at y -422.3.
 		/// </summary>
 		protected bool KartEsiminMi;
 
 		/// <summary>
-		/// The single tween clock for every coroutine in this component. Each start resets it to 0,
-		/// and each running loop adds ArtisMiktari to it every frame.
+		/// Not read: each coroutine counts its slide on a local gecenZaman, set to 0 as it starts,
+		/// to which its loop adds ArtisMiktari every frame.
 		/// </summary>
 		protected float GecenZaman;
 	}

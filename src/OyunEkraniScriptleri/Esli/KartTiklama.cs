@@ -162,7 +162,7 @@ namespace OyunEkraniScriptleri.Esli
         IEnumerator KartiAt(float zaman)
         {
             GetComponent<BoxCollider2D>().enabled = false;
-            float artisMiktari = 0.6f;
+            float artisMiktari = 0.7f;
             float gecenZaman = 1;
             Vector2 originalPosition = ThisRect.anchoredPosition;
             Quaternion originalRotation = ThisRect.rotation;

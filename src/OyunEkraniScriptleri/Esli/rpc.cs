@@ -696,7 +696,7 @@ namespace OyunEkraniScriptleri.Esli
 
             string id = cezaAlanOyuncu.CustomProperties["fuid"].ToString();
             int cip = GetComponent<Main>().GirisBedeli*2;
-            string url = "http://www.cardgame.example/CipGuncelle.aspx";
+            string url = "https://www.cardgame.example/CipGuncelle.aspx";
 
             WWWForm form = new WWWForm();
             form.AddField("kontrol", "ceza");
@@ -712,6 +712,7 @@ namespace OyunEkraniScriptleri.Esli
         IEnumerator CezaCallBack(WWW www)
         {
             yield return www;
+            if (www.error != null) Debug.Log(www.error);
         }
 
         void CikanOyuncuyuIsaretle(PhotonPlayer cikanOyuncu, bool oynanacakMi, string cikaninAdi)

@@ -120,7 +120,7 @@ namespace OyunEkraniScriptleri.Tekli
         {
             GetComponent<BoxCollider2D>().enabled = false;
             float gecenZaman = 1.0f;
-            float artisMiktari = 0.6f;
+            float artisMiktari = 0.7f;
             Vector2 originalPosition = ThisRect.anchoredPosition;
             Vector2 targetPosition = new Vector2(0,-80f);
             Quaternion originalRotation = ThisRect.rotation;

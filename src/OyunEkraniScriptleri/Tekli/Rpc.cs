@@ -532,7 +532,7 @@ namespace OyunEkraniScriptleri.Tekli
 
             int cipGeldigi = GetComponent<Main>().GirisBedeli * 2; // *2 onesiz bedelli de ceza verebilsek daha iyi oluyor
 
-            string url = "http://www.game-server.example/CipGuncelle.aspx";
+            string url = "https://www.game-server.example/CipGuncelle.aspx";
 
             WWWForm form = new WWWForm();
             form.AddField("kontrol","ceza");
@@ -549,6 +549,7 @@ namespace OyunEkraniScriptleri.Tekli
         IEnumerator CezaCallBack(WWW www)
         {
             yield return www;
+            if (www.error != null) Debug.Log(www.error);
         }
         void CikanOyuncuyuIsaretle(PhotonPlayer cikanOyuncu,bool oynanacakMi,string cikaninAdi)
         {

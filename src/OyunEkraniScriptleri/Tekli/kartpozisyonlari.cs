@@ -6,7 +6,7 @@
  * coroutines by hand size (1 to 12). Each coroutine waits 0.3 seconds and slides every card from
  * its current anchored position to a fixed slot on the same row. All the coroutines share the
  * GecenZaman counter: each sets it to zero when it starts and steps it once per frame until it
- * passes Zaman.
+ * passes Zaman, so a new sort first stops the slide that is still running.
  */
 using UnityEngine;
 using System;
@@ -46,8 +46,8 @@ namespace OyunEkraniScriptleri.Tekli
         protected List<GameObject> BenimKartlarim;
         /// <summary>
         /// Progress counter shared by all twelve coroutines. Each one sets it to 0 before its delay
-        /// and adds ArtisMiktari once per frame. A coroutine started while another is still sliding
-        /// therefore restarts the count that both of them read.
+        /// and adds ArtisMiktari once per frame. KacKartimKaldiHesapla stops a slide still running
+        /// before it starts the next, so only one coroutine reads the count at a time.
         /// </summary>
         protected float GecenZaman = 0f;
        
@@ -123,11 +123,11 @@ namespace OyunEkraniScriptleri.Tekli
             // Only counts from 1 to 12 have a layout. An empty hand or a hand of more than 12
             // cards matches no case, so no coroutine starts and the cards stay where they are.
             // Each coroutine receives the sorted list, and element 0 goes to the leftmost slot.
+            // A slide still running is stopped where it stands, so it neither shares the counter
+            // with the new one nor writes the older layout's slots; the new slide starts from there.
+            StopAllCoroutines();
             switch (siraliKartlarim.Count)
             {
-                // StartCoroutine does not stop coroutines started by earlier calls. Calling
-                // SiraliKartlarimiAl twice within a slide leaves two coroutines writing positions
-                // for the same cards in the same frames.
                 case 12:
                     StartCoroutine(Kart12(siraliKartlarim));
                     break;
@@ -382,9 +382,8 @@ namespace OyunEkraniScriptleri.Tekli
                 krt10.anchoredPosition = Vector2.Lerp(originalPos10, targetPos10, GecenZaman / Zaman);
 
 
-                // Any other coroutine still running also adds its step to this shared counter each
-                // frame. Two overlapping slides therefore advance by 0.02 per frame and end in
-                // about half as many frames.
+                // No other slide runs beside this one (a new sort stops it first), so the counter
+                // gains one step a frame.
                 GecenZaman += ArtisMiktari;
 
                 yield return null;
