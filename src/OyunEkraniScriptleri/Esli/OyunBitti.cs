@@ -409,6 +409,7 @@ namespace OyunEkraniScriptleri.Esli
                     HataOlustu("Üzgünüz, bir hata meydana geldi. Bu hatayla tekrar karşılaşırsanız lütfen durumu bize bildirin.");
                 }
             }
+            www.Dispose();
         }
 
 

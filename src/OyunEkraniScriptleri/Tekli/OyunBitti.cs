@@ -400,6 +400,7 @@ namespace OyunEkraniScriptleri.Tekli
                     HataOlustu("Üzgünüz, bir hata meydana geldi. Bu hatayla tekrar karşılaşırsanız lütfen durumu bize bildirin.");
                 }
             }
+            www.Dispose();
         }
 
         public IEnumerator MenuyuYuklemeyeBasla()
