@@ -25,7 +25,6 @@ namespace KullaniciTanimliScriptler
             List<string> sonuc = new List<string>();
 
             string[] isimParcala = isim.Split(' ');
-            int isimParcalaUzunluk = isimParcala.Length;
 
             if (isimParcala.Length > 2)
             {
@@ -49,8 +48,7 @@ namespace KullaniciTanimliScriptler
                 }
                 sonuc.Add(chxname);
 
-                var sonuc1 = sonuc.ToArray();
-                sonString = string.Concat(sonuc1);
+                sonString = string.Concat(sonuc.ToArray());
             }
             else
             {
