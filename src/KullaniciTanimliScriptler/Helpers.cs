@@ -35,18 +35,18 @@ namespace KullaniciTanimliScriptler
             // returned with only the word trimming above.
             if (isim.Length > harf)
             {
-                string[] SecondNameParse = isim.Split(' ');
-                int x = SecondNameParse.Length;
+                string[] kelimeler = isim.Split(' ');
+                int kelimeSayisi = kelimeler.Length;
                 // A name with no space splits into one part, so it shrinks to its own first
                 // letter, e.g. "Aaaaaaaaaa" with harf 5 gives "A.".
-                string chxname = SecondNameParse[x - 1].Substring(0, 1);
-                chxname += ".";
-                for (int i = 0; i < x - 1; i++)
+                string sonKelimeKisa = kelimeler[kelimeSayisi - 1].Substring(0, 1);
+                sonKelimeKisa += ".";
+                for (int i = 0; i < kelimeSayisi - 1; i++)
                 {
                     // Each kept word gets a trailing space, so the initial follows after a space.
-                    sonuc.Add(SecondNameParse[i] + " ");
+                    sonuc.Add(kelimeler[i] + " ");
                 }
-                sonuc.Add(chxname);
+                sonuc.Add(sonKelimeKisa);
 
                 sonString = string.Concat(sonuc.ToArray());
             }
