@@ -33,8 +33,6 @@ namespace KullaniciTanimliScriptler
         public int BatilanOyun { get; set; }
         public Sprite ProfilResmi { get; set; }
 
-        private static Dictionary<string, int> fe;
-
         /// <summary>
         /// Badge sprites for levels 1 to 10, matched to the strings "1" to "10" that
         /// SeviyeHesapla.PuaniCevir returns.
@@ -61,7 +59,7 @@ namespace KullaniciTanimliScriptler
         /// </summary>
         void OnMouseUpAsButton()
         {
-            GameObject go = Instantiate(ProfilPrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(ProfilPrefab, new Vector3(0, 0, 0), Quaternion.identity);
             // Passing false keeps the prefab's local layout inside the canvas rather than its
             // world position.
             go.transform.SetParent(CanvasPencereler.transform, false);
