@@ -75,8 +75,7 @@ namespace KullaniciTanimliScriptler
         /// </summary>
         public void Add(string key, byte value)
         {
-            var item = new KeyValuePair<string, byte>(key, value);
-            base.Add(item);
+            base.Add(new KeyValuePair<string, byte>(key, value));
         }
     }
 
