@@ -67,23 +67,23 @@ namespace LoadingScreenScriptleri
             // check for errors
             if (www.error == null)
             {
-                string sync = www.text;
+                string cevap = www.text;
 
-                if (sync == "hata")
+                if (cevap == "hata")
                 {
                     HataOlustu("Karşılaşmaman gereken bir hata ile karşılaştın. Lütfen durumu bize bildir!\n Hata Kodu : 253");
                     www.Dispose();
                     yield break;
                 }
 
-                if (!string.IsNullOrEmpty(sync))
+                if (!string.IsNullOrEmpty(cevap))
                 {
                     try
                     {
                         // Expects a reply like "False*1.12". A missing second part or an
                         // unparseable flag throws, and so does a bad version string, because the
                         // version check also runs inside this try; all of these show code 678.
-                        string[] cozumle = sync.Split('*');
+                        string[] cozumle = cevap.Split('*');
                         bool bakimDurumu = Convert.ToBoolean(cozumle[0]);
                         string guncelSurum = cozumle[1];
                         Debug.Log(bakimDurumu + " " + guncelSurum);
