@@ -103,14 +103,13 @@ namespace LoadingScreenScriptleri
         }
         void BakimKontrolEt(bool bakimDurumu, string guncelSurum)
         {
-            bool bakimVar = true;
             // Only a false flag goes on to the version check; a true flag shows the maintenance
             // screen.
             if (!bakimDurumu)
             {
                 SurumKontrolEt(guncelSurum);
             }
-            else if (bakimDurumu == bakimVar)
+            else if (bakimDurumu)
             {
                 BakimVar();
             }
