@@ -103,9 +103,8 @@ namespace LoadingScreenScriptleri
                         break;
 
                     default:
-                        var text = data;
-                        Debug.Log(text);
-                        JsonData jsonVeri = JsonMapper.ToObject(text);
+                        Debug.Log(data);
+                        JsonData jsonVeri = JsonMapper.ToObject(data);
                         var degisenler = JsonMapper.ToObject<Degisenler>(jsonVeri["Degisenler"].ToJson());
                         Ben.Cip = degisenler.Cip;
                         Ben.Tas = degisenler.Tas;
