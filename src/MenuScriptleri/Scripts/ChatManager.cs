@@ -220,8 +220,8 @@ namespace MenuScriptleri.Scripts
 				}
 				else
 				{
-					var mesajiYollayanPhotonPlayer = FuidiIsmeCevir(gelenMesajiYollayan);
-					GelenMesajiYazdir(mesajiYollayanPhotonPlayer, gelenMesaj, false); 
+					var mesajiYollayaninAdSoyadi = FuidiIsmeCevir(gelenMesajiYollayan);
+					GelenMesajiYazdir(mesajiYollayaninAdSoyadi, gelenMesaj, false); 
 				}
 			}
 		}
@@ -331,15 +331,15 @@ namespace MenuScriptleri.Scripts
 
 		private string ArkadasinFuidiAdSoyadaCevir(string fuid)
 		{
-			var calvoVanAdSoyad = string.Empty;
+			var arkadasinAdSoyadi = string.Empty;
 			for (int i = 0; i < Arkadaslar.Count; i++)
 			{
 				if (Arkadaslar[i].GetComponent<Arkadas>().Fuid == fuid)
 				{
-					calvoVanAdSoyad = Arkadaslar[i].GetComponent<Arkadas>().AdSoyad;
+					arkadasinAdSoyadi = Arkadaslar[i].GetComponent<Arkadas>().AdSoyad;
 				}
 			}
-			return calvoVanAdSoyad;
+			return arkadasinAdSoyadi;
 		}
 
         private void BilgiMesajiYayinla(string mesaj)
