@@ -246,7 +246,7 @@ namespace MenuScriptleri.Scripts
 		{
 			if (benMi)
 			{
-				ChatAlani.text += "\n<color=#FF6E00FF><b>" + gonderenAdSoyad + "</b></color>\n" +mesaj;;
+				ChatAlani.text += "\n<color=#FF6E00FF><b>" + gonderenAdSoyad + "</b></color>\n" +mesaj;
 			}
 			else
 			{

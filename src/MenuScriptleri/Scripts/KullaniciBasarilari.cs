@@ -97,7 +97,7 @@ namespace MenuScriptleri.Scripts
             tBasarilar.IlkOyunTekli = Convert.ToBoolean(PlayerPrefs.GetString("PlayerIlkOyunTekli"));
             tBasarilar.IlkOyunEsli = Convert.ToBoolean(PlayerPrefs.GetString("PlayerIlkOyunEsli"));
             tBasarilar.CizmeTekli = Convert.ToBoolean(PlayerPrefs.GetString("PlayerCizmeTekli"));
-            tBasarilar.CizmeEsli = Convert.ToBoolean(PlayerPrefs.GetString("PlayerCizmeEsli")); ;
+            tBasarilar.CizmeEsli = Convert.ToBoolean(PlayerPrefs.GetString("PlayerCizmeEsli"));
             tBasarilar.IlkAlisveris = Convert.ToBoolean(PlayerPrefs.GetString("PlayerIlkAlisveris"));
 
             tBasarilar.FaceDavet = false;

@@ -413,7 +413,7 @@ namespace MenuScriptleri.Scripts
         {
             PartideBaslamayaHazirDurumum = !PartideBaslamayaHazirDurumum;
             photonView.RPC("PartideHazirim", PhotonTargets.All,Ben.Fuid, PartideBaslamayaHazirDurumum);
-            PartiHazirButton.GetComponent<Image>().color = (PartideBaslamayaHazirDurumum) ? new Color(0.5f, 0.5f, 0.5f, 1f) : new Color(1f, 1f, 1f, 1f); ;
+            PartiHazirButton.GetComponent<Image>().color = (PartideBaslamayaHazirDurumum) ? new Color(0.5f, 0.5f, 0.5f, 1f) : new Color(1f, 1f, 1f, 1f);
         }
         [PunRPC]
         public void PartideHazirim(string fuid, bool isReady)
