@@ -153,7 +153,7 @@ namespace MenuScriptleri.Scripts
 
             GetComponent<ChatManager>().Cevrimdisiyim();
 
-            RoomOptions RoomOptions = new RoomOptions()
+            RoomOptions odaAyarlari = new RoomOptions()
             {
                 IsOpen = true,
                 IsVisible = false,
@@ -165,7 +165,7 @@ namespace MenuScriptleri.Scripts
                 CustomRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "gm", oyunModu } }
             };
 
-            PhotonNetwork.CreateRoom(odaAdi, RoomOptions, null);
+            PhotonNetwork.CreateRoom(odaAdi, odaAyarlari, null);
             Debug.Log("[PARTY] " + oyunModu + " oda kuruluyor.");
         }
         public void PartiOdasindanCik()
@@ -343,7 +343,7 @@ namespace MenuScriptleri.Scripts
         }
         public void OnPhotonRandomJoinFailed()
         {
-            RoomOptions RoomOptions = new RoomOptions()
+            RoomOptions odaAyarlari = new RoomOptions()
             {
                 IsOpen = true,
                 IsVisible = true,
@@ -354,7 +354,7 @@ namespace MenuScriptleri.Scripts
                 CustomRoomPropertiesForLobby = new string[] { "gm" },
                 CustomRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "gm", OyunModu } }
             };
-            PhotonNetwork.CreateRoom(null, RoomOptions, null);
+            PhotonNetwork.CreateRoom(null, odaAyarlari, null);
             Debug.Log(OyunModu + " açık random oda bulunamadı, yeni oluşturuluyor");
         }
         public override void OnPhotonCreateRoomFailed(object[] codeAndMsg)
@@ -366,7 +366,7 @@ namespace MenuScriptleri.Scripts
                 BilgiMesajiYayinla("Tekrar dene!");
                 return;
             }
-            RoomOptions RoomOptions = new RoomOptions()
+            RoomOptions odaAyarlari = new RoomOptions()
             {
                 IsOpen = true,
                 IsVisible = true,
@@ -377,7 +377,7 @@ namespace MenuScriptleri.Scripts
                 CustomRoomPropertiesForLobby = new string[] { "gm" },
                 CustomRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "gm", OyunModu } }
             };
-            PhotonNetwork.CreateRoom(null, RoomOptions, null);
+            PhotonNetwork.CreateRoom(null, odaAyarlari, null);
             Debug.Log(OyunModu + " açık random oda bulunamadı, yeni oluşturuluyor");
         }
         public override void OnPhotonPlayerConnected(PhotonPlayer girenOyuncu)
