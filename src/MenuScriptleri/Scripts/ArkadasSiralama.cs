@@ -144,21 +144,21 @@ namespace MenuScriptleri.Scripts
                     {
                         continue;
                     }
-                    WWW url = new WWW("https://graph.facebook.com/" + arkadas.Fuid + "/picture?type=square&height=213&width=235");
-                    var textFb2 = new Texture2D(235, 213, TextureFormat.DXT5, false);
-                    yield return (url);
+                    WWW resimIstegi = new WWW("https://graph.facebook.com/" + arkadas.Fuid + "/picture?type=square&height=213&width=235");
+                    var resimDokusu = new Texture2D(235, 213, TextureFormat.DXT5, false);
+                    yield return (resimIstegi);
                     try
                     {
-                        url.LoadImageIntoTexture(textFb2);
-                        ArkadasResmi = Sprite.Create(textFb2, new Rect(0, 0, 235, 213), new Vector2(0, 0));
+                        resimIstegi.LoadImageIntoTexture(resimDokusu);
+                        ArkadasResmi = Sprite.Create(resimDokusu, new Rect(0, 0, 235, 213), new Vector2(0, 0));
                     }
                     catch (Exception e)
                     {
                         Debug.Log(e.Message);
                         ArkadasResmi = MisafirResmi;
-                        Destroy(textFb2);
+                        Destroy(resimDokusu);
                     }
-                    url.Dispose();
+                    resimIstegi.Dispose();
 
 
                     var yeniArkadas = Instantiate(ArkadasPrefab, new Vector2(0, 0), Quaternion.identity);

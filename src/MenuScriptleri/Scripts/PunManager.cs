@@ -233,21 +233,21 @@ namespace MenuScriptleri.Scripts
                 }
                 if (arkadasinResmi == null)
                 {
-                    WWW url = new WWW("https://graph.facebook.com/" + fuid + "/picture?type=square&height=213&width=235");
-                    Texture2D textFb2 = new Texture2D(235, 213, TextureFormat.ARGB32, false);
-                    yield return url;
+                    WWW resimIstegi = new WWW("https://graph.facebook.com/" + fuid + "/picture?type=square&height=213&width=235");
+                    Texture2D resimDokusu = new Texture2D(235, 213, TextureFormat.ARGB32, false);
+                    yield return resimIstegi;
                     try
                     {
-                        url.LoadImageIntoTexture(textFb2);
-                        arkadasinResmi = Sprite.Create(textFb2, new Rect(0, 0, 235, 213), new Vector2());
+                        resimIstegi.LoadImageIntoTexture(resimDokusu);
+                        arkadasinResmi = Sprite.Create(resimDokusu, new Rect(0, 0, 235, 213), new Vector2());
                     }
                     catch (System.Exception ex)
                     {
                         Debug.Log(ex.Message);
                         arkadasinResmi = MisafirResmi;
-                        Destroy(textFb2);
+                        Destroy(resimDokusu);
                     }
-                    url.Dispose();
+                    resimIstegi.Dispose();
                 }
                 if (arkadasinResmi != null)
                 {
