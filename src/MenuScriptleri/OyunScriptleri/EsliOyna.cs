@@ -9,8 +9,7 @@ namespace MenuScriptleri.OyunScriptleri
 
 		void OnMouseUpAsButton()
 		{
-			string oyunModu = "esli";
-			ScriptsObjesi.GetComponent<PunManager> ().HemenOyna (oyunModu);
+			ScriptsObjesi.GetComponent<PunManager> ().HemenOyna ("esli");
 
 		}
 

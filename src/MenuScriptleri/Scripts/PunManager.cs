@@ -581,8 +581,7 @@ namespace MenuScriptleri.Scripts
         {
             if (!PhotonNetwork.connected) return null;
             if (!PhotonNetwork.inRoom) return null;
-            string oyunModu = PhotonNetwork.room.CustomProperties["gm"].ToString();
-            return oyunModu;
+            return PhotonNetwork.room.CustomProperties["gm"].ToString();
         }
         void DegiskenleriResetle()
         {
