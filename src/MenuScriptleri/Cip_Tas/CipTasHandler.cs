@@ -40,10 +40,10 @@ namespace MenuScriptleri.Cip_Tas
 			{
 				string veriCip = "cip*" + Ben.Id + "*" + Ben.Fuid + "*" + Ben.Cip;
 				string gidenveriCip = Sifreleme.EncryptRijndael(veriCip);
-				WWWForm fromCip = new WWWForm();
-				fromCip.AddField("a", gidenveriCip);
+				WWWForm formCip = new WWWForm();
+				formCip.AddField("a", gidenveriCip);
 
-				WWW istekCip = new WWW(UrlCip, fromCip);
+				WWW istekCip = new WWW(UrlCip, formCip);
 				StartCoroutine(WaitForRequest(istekCip));
 			}
 			else
@@ -71,10 +71,10 @@ namespace MenuScriptleri.Cip_Tas
 			{
 				string veriTas = "tas*" + Ben.Id + "*" + Ben.Fuid + "*" + Ben.Tas;
 				string gidenveriTas = Sifreleme.EncryptRijndael(veriTas);
-				WWWForm fromTas = new WWWForm();
-				fromTas.AddField("a", gidenveriTas);
+				WWWForm formTas = new WWWForm();
+				formTas.AddField("a", gidenveriTas);
 
-				WWW istekTas = new WWW(UrlTas, fromTas);
+				WWW istekTas = new WWW(UrlTas, formTas);
 				StartCoroutine(WaitForRequest(istekTas));
 			}
 			else
@@ -102,9 +102,9 @@ namespace MenuScriptleri.Cip_Tas
 			if (!Ben.isMisafir)
 			{
 				string gidenVeri = "cvt*" + Ben.Id + "*" + Ben.Fuid + "*" + Ben.Tas + "*" + Ben.Cip;
-				string gidenVeri1 = Sifreleme.EncryptRijndael(gidenVeri);
+				string sifreliVeri = Sifreleme.EncryptRijndael(gidenVeri);
 				WWWForm form = new WWWForm();
-				form.AddField("a", gidenVeri1);
+				form.AddField("a", sifreliVeri);
 
 				WWW istek = new WWW(UrlCipTas, form);
 				StartCoroutine(WaitForRequest(istek));
@@ -150,9 +150,9 @@ namespace MenuScriptleri.Cip_Tas
 			if (!Ben.isMisafir)
 			{
 				string gidenVeri = "krt*" + Ben.Id + "*" + Ben.Fuid + "*" + Ben.Tas + "*" + kartGorseli;
-				string gidenVeri50 = Sifreleme.EncryptRijndael(gidenVeri);
+				string sifreliVeri = Sifreleme.EncryptRijndael(gidenVeri);
 				WWWForm form = new WWWForm();
-				form.AddField("a", gidenVeri50);
+				form.AddField("a", sifreliVeri);
 
 				WWW istek = new WWW(UrlKart, form);
 				StartCoroutine(WaitForRequest(istek));
