@@ -54,12 +54,12 @@ namespace MenuScriptleri.Scripts
         {
             string ArkadasListesi = string.Empty + sonuc.RawResult;
             string haber = "friendshipkontrol*" + Ben.Fuid + "*" + ArkadasListesi;
-            string OlusanGuvenliDosyaAdi = Sifreleme.EncryptRijndael(haber);
+            string sifreliVeri = Sifreleme.EncryptRijndael(haber);
 
             WWWForm form = new WWWForm();
-            form.AddField("a", OlusanGuvenliDosyaAdi);
-            WWW Arkadaslarim = new WWW(ArkadasKontrolUrlOe, form);
-            StartCoroutine(SonucuBekle(Arkadaslarim));
+            form.AddField("a", sifreliVeri);
+            WWW istek = new WWW(ArkadasKontrolUrlOe, form);
+            StartCoroutine(SonucuBekle(istek));
         }
 
         IEnumerator SonucuBekle(WWW www)
@@ -67,14 +67,14 @@ namespace MenuScriptleri.Scripts
             yield return www;
             if (www.error == null)
             {
-                string SonucManipulasyon = Sifreleme.DecryptRijndael(www.text);
-                switch (SonucManipulasyon)
+                string cevap = Sifreleme.DecryptRijndael(www.text);
+                switch (cevap)
                 {
                     case "hata":
                         HataOlustu("Arkadaş listenizle ilgili bir hata oluştu! Lütfen tekrar deneyin. Devam ederse durumu bize bildirin.");
                         break;
                     default:
-                        gameObject.GetComponent<ArkadasSiralama>().ArkadaslariAyarla(SonucManipulasyon);
+                        gameObject.GetComponent<ArkadasSiralama>().ArkadaslariAyarla(cevap);
                         break;
                 }
             }

@@ -53,12 +53,12 @@ namespace MenuScriptleri.Scripts
         void GenelSiralamayiAl()
         {
             string haber = "genelsiralama";
-            string OlusanGuvenliDosyaAdi = Sifreleme.EncryptRijndael(haber);
+            string sifreliVeri = Sifreleme.EncryptRijndael(haber);
 
             WWWForm form = new WWWForm();
-            form.AddField("a", OlusanGuvenliDosyaAdi);
-            WWW SiralamayiAl = new WWW(UrlOe, form);
-            StartCoroutine(SonucuBekle(SiralamayiAl));
+            form.AddField("a", sifreliVeri);
+            WWW istek = new WWW(UrlOe, form);
+            StartCoroutine(SonucuBekle(istek));
         }
 
         IEnumerator SonucuBekle(WWW www)
@@ -66,14 +66,14 @@ namespace MenuScriptleri.Scripts
             yield return www;
             if (www.error == null)
             {
-                string SonucManipulasyon = Sifreleme.DecryptRijndael(www.text);
-                switch (SonucManipulasyon)
+                string cevap = Sifreleme.DecryptRijndael(www.text);
+                switch (cevap)
                 {
                     case "desifre hatasi":
                         HataEkrani.SetActive(true);
                         break;
                     default://değilse
-                        JsonData Siralamalar = JsonMapper.ToObject(SonucManipulasyon);
+                        JsonData Siralamalar = JsonMapper.ToObject(cevap);
 
                         for (int i = 0; i < Siralamalar["Oyuncular"].Count; i++)
                         {
