@@ -34,7 +34,7 @@ namespace MenuScriptleri.Scripts
                 GeciciOyuncu = JsonMapper.ToObject<PaylasilanOyuncu>(gelenOyuncular["Arkadaslar"][i].ToJson());
                 OyuncularListesi.Add(GeciciOyuncu);
             }
-            PaylasilanOyuncu onlardaNeVarYok = new PaylasilanOyuncu
+            PaylasilanOyuncu kendiKaydim = new PaylasilanOyuncu
             {
                 Id = Ben.Id,
                 AdSoyad = Ben.AdSoyad,
@@ -45,7 +45,7 @@ namespace MenuScriptleri.Scripts
                 KazanilanOyun = Ben.KazanilanOyun,
                 BatilanOyun = Ben.BatilanOyun,
             };
-            OyuncularListesi.Add(onlardaNeVarYok);
+            OyuncularListesi.Add(kendiKaydim);
             var siraliOyuncularListesi = OyuncularListesi.OrderByDescending(o => o.Cip).ToList();
             int sira = 1;
             for (int i = 0; i < siraliOyuncularListesi.Count; i++)
