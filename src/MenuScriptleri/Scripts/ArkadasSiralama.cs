@@ -30,7 +30,6 @@ namespace MenuScriptleri.Scripts
             var gelenOyuncular = JsonMapper.ToObject(gelenJson);
             for (int i = 0; i < gelenOyuncular["Arkadaslar"].Count; i++)
             {
-                GeciciOyuncu = new PaylasilanOyuncu();
                 GeciciOyuncu = JsonMapper.ToObject<PaylasilanOyuncu>(gelenOyuncular["Arkadaslar"][i].ToJson());
                 OyuncularListesi.Add(GeciciOyuncu);
             }

@@ -77,7 +77,6 @@ namespace MenuScriptleri.Scripts
 
                         for (int i = 0; i < Siralamalar["Oyuncular"].Count; i++)
                         {
-                            GeciciOyuncu = new Oyuncu();
                             GeciciOyuncu = JsonMapper.ToObject<Oyuncu>(Siralamalar["Oyuncular"][i].ToJson());
                             OyuncularListesi.Add(GeciciOyuncu);
                         }
