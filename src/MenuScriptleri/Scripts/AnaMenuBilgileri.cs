@@ -28,7 +28,6 @@ namespace MenuScriptleri.Scripts
         /// Level badge sprites, one for each level string from "1" to "10" handled in Tecrube.
         /// </summary>
         public Sprite L1, L2, L3, L4, L5, L6, L7, L8, L9, L10;
-        static private Dictionary<string, int> ff;
 
         void Start()
         {
