@@ -8,7 +8,7 @@ namespace MenuScriptleri.ArkadasTabScriptleri
         {
             if (Input.GetMouseButtonUp(0))
             {
-                Vector2 raycastPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                Vector2 raycastPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 RaycastHit2D hit2D = Physics2D.Raycast(raycastPos, Vector2.zero, Mathf.Infinity);
                 if (hit2D)
                 {

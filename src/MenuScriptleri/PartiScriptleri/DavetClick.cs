@@ -33,7 +33,7 @@ namespace MenuScriptleri.PartiScriptleri
 
 			float x = this.transform.position.x;
 			float y = this.transform.position.y;
-			GameObject Clone= Instantiate (DavetBaloncuguPrefab, new Vector2(0,0),Quaternion.identity  ) as GameObject;
+			GameObject Clone= Instantiate (DavetBaloncuguPrefab, new Vector2(0,0),Quaternion.identity  );
 			Clone.transform.SetParent(CanvasPencereler.transform, false);
 			Clone.transform.position = new Vector2( x + 3.2f, y + 0.7f);
 

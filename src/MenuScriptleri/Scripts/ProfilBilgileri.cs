@@ -116,7 +116,7 @@ namespace MenuScriptleri.Scripts
             }
             else
             {
-                float x = (float)Ben.KazanilanOyun / (float)Ben.ToplamOyun * 100;
+                float x = (float)Ben.KazanilanOyun / Ben.ToplamOyun * 100;
                 GalibiyetYuzdesiText.text = string.Format("{0:N0}", x);
             }
         }
