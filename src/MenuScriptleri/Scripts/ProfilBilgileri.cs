@@ -116,8 +116,8 @@ namespace MenuScriptleri.Scripts
             }
             else
             {
-                float x = (float)Ben.KazanilanOyun / Ben.ToplamOyun * 100;
-                GalibiyetYuzdesiText.text = string.Format("{0:N0}", x);
+                float galibiyetYuzdesi = (float)Ben.KazanilanOyun / Ben.ToplamOyun * 100;
+                GalibiyetYuzdesiText.text = string.Format("{0:N0}", galibiyetYuzdesi);
             }
         }
     }
