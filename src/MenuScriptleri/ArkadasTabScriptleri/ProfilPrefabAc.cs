@@ -29,25 +29,25 @@ namespace MenuScriptleri.ArkadasTabScriptleri
         private void OnMouseUpAsButton()
         {
             ArkadaslarTab.SetActive(false);
-            GameObject profilpne = Instantiate(ProfilPrefab, new Vector3(0, 0, 0), Quaternion.identity);
-            profilpne.SetActive(true);
-            profilpne.transform.SetParent(CanvasPencereler.transform, false);
+            GameObject profilEkrani = Instantiate(ProfilPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+            profilEkrani.SetActive(true);
+            profilEkrani.transform.SetParent(CanvasPencereler.transform, false);
             Destroy(transform.parent.gameObject);
-            profilpne.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = ProfilResmi;
-            profilpne.transform.GetChild(4).GetComponent<Text>().text = AdSoyad;
-            profilpne.transform.GetChild(5).GetComponent<Text>().text = Cip.ToString("N0", new CultureInfo("is-IS"));
-            profilpne.transform.GetChild(6).GetComponent<Text>().text = ToplamOyun.ToString();
-            profilpne.transform.GetChild(10).GetComponent<Text>().text = KazanilanOyun.ToString();
+            profilEkrani.transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = ProfilResmi;
+            profilEkrani.transform.GetChild(4).GetComponent<Text>().text = AdSoyad;
+            profilEkrani.transform.GetChild(5).GetComponent<Text>().text = Cip.ToString("N0", new CultureInfo("is-IS"));
+            profilEkrani.transform.GetChild(6).GetComponent<Text>().text = ToplamOyun.ToString();
+            profilEkrani.transform.GetChild(10).GetComponent<Text>().text = KazanilanOyun.ToString();
             float oran = (float)KazanilanOyun / ToplamOyun * 100;
             if (KazanilanOyun == 0 && ToplamOyun == 0)
             {
                 oran = 0;
             }
-            profilpne.transform.GetChild(7).GetComponent<Text>().text = string.Format("{0:N0}", (oran));
-            profilpne.transform.GetChild(9).GetComponent<Text>().text = BatilanOyun.ToString();
-            profilpne.transform.GetChild(11).GetComponent<Text>().text = SeviyeHesapla.PuaniCevir(Tecrube);
-            profilpne.transform.GetChild(12).GetComponent<BoxCollider2D>().enabled = false;
-            profilpne.transform.GetChild(12).gameObject.GetComponent<Image>().color = new Color32(219, 223, 223, 176);
+            profilEkrani.transform.GetChild(7).GetComponent<Text>().text = string.Format("{0:N0}", (oran));
+            profilEkrani.transform.GetChild(9).GetComponent<Text>().text = BatilanOyun.ToString();
+            profilEkrani.transform.GetChild(11).GetComponent<Text>().text = SeviyeHesapla.PuaniCevir(Tecrube);
+            profilEkrani.transform.GetChild(12).GetComponent<BoxCollider2D>().enabled = false;
+            profilEkrani.transform.GetChild(12).gameObject.GetComponent<Image>().color = new Color32(219, 223, 223, 176);
         }
     }
 }
