@@ -12,8 +12,8 @@ namespace MenuScriptleri.PartiScriptleri
 			Debug.Log ("Davet Edilen Oyuncu : " + ArkadasinFuid);
 			Debug.Log ("Oyun Modu : Eşli");
 
-			ChatManager davetObjesi = GameObject.Find ("Scripts").GetComponent<ChatManager>();
-			davetObjesi.ArkadasiDavetEt (ArkadasinFuid, "esli");
+			ChatManager chatManager = GameObject.Find ("Scripts").GetComponent<ChatManager>();
+			chatManager.ArkadasiDavetEt (ArkadasinFuid, "esli");
 			Destroy (transform.parent.gameObject);
 		}
 	}

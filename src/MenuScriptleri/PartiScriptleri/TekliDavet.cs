@@ -13,8 +13,8 @@ namespace MenuScriptleri.PartiScriptleri
 			Debug.Log ("Oyun Modu : Tekli");
 
 
-			ChatManager davetObjesi = GameObject.Find ("Scripts").GetComponent<ChatManager>();
-			davetObjesi.ArkadasiDavetEt (ArkadasinFuid, "tekli");
+			ChatManager chatManager = GameObject.Find ("Scripts").GetComponent<ChatManager>();
+			chatManager.ArkadasiDavetEt (ArkadasinFuid, "tekli");
 			Destroy (transform.parent.gameObject);
 		}
 	}
