@@ -34,8 +34,8 @@ namespace MenuScriptleri.AyarlarScripts
 				CipSesi.GetComponent<AudioSource>().enabled = true;
 				RakipBulunduSesi.GetComponent<AudioSource>().enabled = true;
 
-				AudioSource diger = GameObject.Find("Ses_Click").GetComponent<AudioSource>();
-				diger.enabled=true;
+				AudioSource tiklamaSesi = GameObject.Find("Ses_Click").GetComponent<AudioSource>();
+				tiklamaSesi.enabled=true;
 
 
 			}
@@ -48,8 +48,8 @@ namespace MenuScriptleri.AyarlarScripts
 				CipSesi.GetComponent<AudioSource>().enabled = false;
 				RakipBulunduSesi.GetComponent<AudioSource>().enabled = false;
 
-				AudioSource diger = GameObject.Find("Ses_Click").GetComponent<AudioSource>();
-				diger.enabled = false;
+				AudioSource tiklamaSesi = GameObject.Find("Ses_Click").GetComponent<AudioSource>();
+				tiklamaSesi.enabled = false;
 			}
 		}
 	}
