@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using Assets.SimpleAndroidNotifications;
 using MenuScriptleri.Cip_Tas;
-using TimeSpan = System.TimeSpan;
 using UnityEngine;
 
 namespace MenuScriptleri.GunlukBonus {
