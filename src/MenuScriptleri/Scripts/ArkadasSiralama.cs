@@ -49,9 +49,9 @@ namespace MenuScriptleri.Scripts
             int sira = 1;
             for (int i = 0; i < siraliOyuncularListesi.Count; i++)
             {
-                var gercekSirali = siraliOyuncularListesi[i];
+                var siradakiOyuncu = siraliOyuncularListesi[i];
                 var yeni = Instantiate(SiralamaPrefab, new Vector2(0,0), Quaternion.identity);                                       
-                yeni.transform.GetChild(4).GetComponent<Text>().text = gercekSirali.Cip.ToString("N0", new System.Globalization.CultureInfo("is-IS"));
+                yeni.transform.GetChild(4).GetComponent<Text>().text = siradakiOyuncu.Cip.ToString("N0", new System.Globalization.CultureInfo("is-IS"));
                
                 if (sira == 1)
                 {
@@ -74,12 +74,12 @@ namespace MenuScriptleri.Scripts
                     yeni.transform.GetChild(0).GetComponent<Image>().sprite = KoyuSari;
                 }
 
-                if (gercekSirali.Id == Ben.Id)
+                if (siradakiOyuncu.Id == Ben.Id)
                 {
                     yeni.transform.GetChild(0).GetComponent<Image>().sprite = Yesil;
                 }
 
-                switch (SeviyeHesapla.PuaniCevir(gercekSirali.Tecrube))
+                switch (SeviyeHesapla.PuaniCevir(siradakiOyuncu.Tecrube))
                 {
                     case "1":
                         yeni.transform.GetChild(3).GetComponent<Image>().sprite = L1;
@@ -112,13 +112,13 @@ namespace MenuScriptleri.Scripts
                         yeni.transform.GetChild(3).GetComponent<Image>().sprite = L10;
                         break;
                 }
-                yeni.transform.GetChild(5).GetComponent<Text>().text = IsimKisaltma.ToKisalt(gercekSirali.AdSoyad, 15);
+                yeni.transform.GetChild(5).GetComponent<Text>().text = IsimKisaltma.ToKisalt(siradakiOyuncu.AdSoyad, 15);
                 yeni.transform.GetChild(6).GetComponent<Text>().text = sira + ".";
                 sira++;
                 yeni.transform.SetParent(SiralamaContent.transform,false);
                 yeni.GetComponent<BoxCollider2D>().offset = new Vector2(-0.06728363f,-0.08966064f);
                 yeni.GetComponent<BoxCollider2D>().size = new Vector2(464.6467f,36.67906f);
-                ArkadasFuidleri.Add(gercekSirali.Fuid);
+                ArkadasFuidleri.Add(siradakiOyuncu.Fuid);
             }           
             StartCoroutine(ArkadaslarTab(siraliOyuncularListesi));
         }
