@@ -47,8 +47,7 @@ namespace MenuScriptleri.OyunScriptleri
 
 			if (GameObject.Find ("ProfilEkrani(Clone)") != null) 
 			{
-				var profilClone = GameObject.Find ("ProfilEkrani(Clone)");
-				Destroy (profilClone);
+				Destroy (GameObject.Find ("ProfilEkrani(Clone)"));
 			}
 
 
