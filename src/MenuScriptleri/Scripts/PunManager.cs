@@ -70,7 +70,7 @@ namespace MenuScriptleri.Scripts
                 if (!Ben.isMisafir)
                 {
                     PhotonNetwork.playerName = Ben.Fuid;
-                    ExitGames.Client.Photon.Hashtable playerRoomProperties = new ExitGames.Client.Photon.Hashtable()
+                    ExitGames.Client.Photon.Hashtable oyuncuOzellikleri = new ExitGames.Client.Photon.Hashtable()
                     {
                         { "ad"   , Ben.AdSoyad },
                         { "fuid" , Ben.Fuid    },
@@ -80,13 +80,13 @@ namespace MenuScriptleri.Scripts
                         { "batOyun" , Ben.BatilanOyun },
                         { "tOyun" , Ben.ToplamOyun },
                     };
-                    PhotonNetwork.SetPlayerCustomProperties(playerRoomProperties);
+                    PhotonNetwork.SetPlayerCustomProperties(oyuncuOzellikleri);
                     PhotonNetwork.ConnectUsingSettings(PhotonVersiyonu);
                 }
                 else
                 {
                     PhotonNetwork.playerName = Ben.AdSoyad;
-                    ExitGames.Client.Photon.Hashtable playerRoomProperties = new ExitGames.Client.Photon.Hashtable()
+                    ExitGames.Client.Photon.Hashtable oyuncuOzellikleri = new ExitGames.Client.Photon.Hashtable()
                     {
                         { "ad"   , Ben.AdSoyad },
                         { "fuid" , 0           },
@@ -96,7 +96,7 @@ namespace MenuScriptleri.Scripts
                         { "batOyun" , Ben.BatilanOyun },
                         { "tOyun" , Ben.ToplamOyun },
                     };
-                    PhotonNetwork.SetPlayerCustomProperties(playerRoomProperties);
+                    PhotonNetwork.SetPlayerCustomProperties(oyuncuOzellikleri);
                     PhotonNetwork.ConnectUsingSettings(PhotonVersiyonu);
                 }
             }
