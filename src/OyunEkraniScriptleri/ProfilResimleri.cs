@@ -37,17 +37,17 @@ namespace OyunEkraniScriptleri
 
                     if (PhotonNetwork.player.ID != oyuncularListesi[i].ID && GeciciFUID != "0") //benim resmimi çekmeye gerek yok zaten
                     {
-                        WWW url = new WWW("https://graph.facebook.com/" + GeciciFUID + "/picture?type=square&height=213&width=235");
-                        Texture2D textFb2 = new Texture2D(235, 213, TextureFormat.DXT1, false); // 235*213 de fotoğraf boyutu
+                        WWW resimIstegi = new WWW("https://graph.facebook.com/" + GeciciFUID + "/picture?type=square&height=213&width=235");
+                        Texture2D resimDokusu = new Texture2D(235, 213, TextureFormat.DXT1, false); // 235*213 de fotoğraf boyutu
 
-                        yield return url;
+                        yield return resimIstegi;
                         try
                         {
                             //unity style to download to any format but you muct have a texture2D type
-                            url.LoadImageIntoTexture(textFb2);
+                            resimIstegi.LoadImageIntoTexture(resimDokusu);
 
                             //Convert and store in new variable of type sprite
-                            Resim = Sprite.Create(textFb2, new Rect(0, 0, 235, 213), new Vector2());
+                            Resim = Sprite.Create(resimDokusu, new Rect(0, 0, 235, 213), new Vector2());
                         }
                         catch (Exception exp)
                         {
