@@ -42,8 +42,8 @@ namespace OyunEkraniScriptleri
             int ceza = girisBedeli * 2;
             var form = new WWWForm();
             var mesaj = "ceza" + "*" + 1 + "*" + fuid + "*" + ceza;
-            var cip = KullaniciTanimliScriptler.Sifreleme.EncryptRijndael(mesaj);
-            form.AddField("a", cip);
+            var sifreliVeri = KullaniciTanimliScriptler.Sifreleme.EncryptRijndael(mesaj);
+            form.AddField("a", sifreliVeri);
             WWW www = new WWW(url, form);
             StartCoroutine(CezaCallBack(www));
         }
