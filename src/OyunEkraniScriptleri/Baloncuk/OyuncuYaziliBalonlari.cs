@@ -140,8 +140,7 @@ namespace OyunEkraniScriptleri.Baloncuk
                 case 2:
                     SolBalon.GetComponent<UnityEngine.UI.Image>().sprite = SolIyiOynadin;
                     SolBalon.SetActive(true);
-                    GameObject.Find("Sesler").transform.GetChild 
-(0).GetComponent<AudioSource>().Play();
+                    GameObject.Find("Sesler").transform.GetChild(0).GetComponent<AudioSource>().Play();
                     break;
 
                 case 3:
