@@ -88,7 +88,7 @@ namespace OyunEkraniScriptleri
             oyuncu.IsYapayZeka = true;
             ProfilResimleri resimler = GetComponent<ProfilResimleri>();
             byte yer = Yerler.Neremde(BenKacinciOyuncuyum, oyuncuNo);
-            GameObject koltuk = yer == 1 ? resimler.OyuncuSag : yer == 2 ? resimler.OyuncuUst : resimler.OyuncuSol;
+            GameObject koltuk = yer == Yerler.Sag ? resimler.OyuncuSag : yer == Yerler.Ust ? resimler.OyuncuUst : resimler.OyuncuSol;
             koltuk.transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = resimler.MisafirResmi;
             BilgiMesaji.transform.GetChild(0).gameObject.GetComponent<Text>().text = ad + " masadan ayrıldı.";
             BilgiMesaji.transform.GetChild(0).gameObject.SetActive(true);
