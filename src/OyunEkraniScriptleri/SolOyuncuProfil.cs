@@ -40,7 +40,7 @@ namespace OyunEkraniScriptleri
             {
                 return;
             }
-            GameObject ProfilEkrani = (GameObject)Instantiate(ProfilPrefab, new Vector3(150, 75, 0), Quaternion.identity);
+            GameObject ProfilEkrani = Instantiate(ProfilPrefab, new Vector3(150, 75, 0), Quaternion.identity);
             ProfilEkrani.SetActive(true);
             ProfilEkrani.transform.SetParent(CanvasArkadaslik.transform, false);
             ProfilEkrani.transform.SetAsLastSibling();
