@@ -8,9 +8,7 @@ namespace OyunEkraniScriptleri.Boosterlar
         public GameObject BoosterOnayEkrani;
         void OnEnable()
         {
-            var GeriSayimMetni = transform.GetChild(3).GetComponent<UnityEngine.UI.Text>();
-
-            StartCoroutine(GeriSayimBaslat(GeriSayimMetni));
+            StartCoroutine(GeriSayimBaslat(transform.GetChild(3).GetComponent<UnityEngine.UI.Text>()));
         }
 
         IEnumerator GeriSayimBaslat(UnityEngine.UI.Text geriSayim)
