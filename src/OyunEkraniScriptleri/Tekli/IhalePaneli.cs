@@ -526,7 +526,7 @@ namespace OyunEkraniScriptleri
             internal void SagIhale(byte no)
             {
                 IhaleSpritelari spritelerim = GetComponent<IhaleSpritelari>();
-                switch ((byte)no)
+                switch (no)
                 {
                     case 0:
                         IhaleSag.GetComponent<Image>().sprite = spritelerim.SagPas;
@@ -574,7 +574,7 @@ namespace OyunEkraniScriptleri
             internal void UstIhale(byte no)
             {
                 IhaleSpritelari spritelerim = GetComponent<IhaleSpritelari>();
-                switch ((byte)no)
+                switch (no)
                 {
                     case 0:
                         IhaleUst.GetComponent<Image>().sprite = spritelerim.UstPas;
@@ -622,7 +622,7 @@ namespace OyunEkraniScriptleri
             internal void SolIhale(byte no)
             {
                 IhaleSpritelari spritelerim = GetComponent<IhaleSpritelari>();
-                switch ((byte)no)
+                switch (no)
                 {
                     case 0:
                         IhaleSol.GetComponent<Image>().sprite = spritelerim.SolPas;
@@ -671,7 +671,7 @@ namespace OyunEkraniScriptleri
             void BenIhale(byte no)
             {
                 IhaleSpritelari spritelerim = GetComponent<IhaleSpritelari>();
-                switch ((byte)no)
+                switch (no)
                 {
                     case 0:
                         IhaleBen.GetComponent<Image>().sprite = spritelerim.BenPas;
