@@ -328,46 +328,38 @@ namespace OyunEkraniScriptleri
                 if (neredenNereye == 1)
                 {
                     //SAGDA OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR SAGDA
-                    var d = SagIhaleText.text.Split('/');
-                    var e = d[0];
-                    var f = d[1];
-                    byte h1 = Convert.ToByte(e);
-                    var h2 = Convert.ToByte(f);
-                    h1++;
-                    SagIhaleText.text = h1 + "/" + h2;
+                    var parcalar = SagIhaleText.text.Split('/');
+                    byte alinan = Convert.ToByte(parcalar[0]);
+                    var gereken = Convert.ToByte(parcalar[1]);
+                    alinan++;
+                    SagIhaleText.text = alinan + "/" + gereken;
                 }
                 else if (neredenNereye == 2)
                 {
                     //UST OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR USTE
-                    var d = UstIhaleText.text.Split('/');
-                    var e = d[0];
-                    var f = d[1];
-                    byte h1 = Convert.ToByte(e);
-                    var h2 = Convert.ToByte(f);
-                    h1++;
-                    UstIhaleText.text = h1 + "/" + h2;
+                    var parcalar = UstIhaleText.text.Split('/');
+                    byte alinan = Convert.ToByte(parcalar[0]);
+                    var gereken = Convert.ToByte(parcalar[1]);
+                    alinan++;
+                    UstIhaleText.text = alinan + "/" + gereken;
                 }
                 else if (neredenNereye == 3)
                 {
                     //SOLDA OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR SOLDA
-                    var d = SolIhaleText.text.Split('/');
-                    var e = d[0];
-                    var f = d[1];
-                    byte h1 = Convert.ToByte(e);
-                    var h2 = Convert.ToByte(f);
-                    h1++;
-                    SolIhaleText.text = h1 + "/" + h2;
+                    var parcalar = SolIhaleText.text.Split('/');
+                    byte alinan = Convert.ToByte(parcalar[0]);
+                    var gereken = Convert.ToByte(parcalar[1]);
+                    alinan++;
+                    SolIhaleText.text = alinan + "/" + gereken;
                 }
                 else if (neredenNereye == 0)
                 {
                     //BENIM' BURADA PUANINI ARTIR BENDE
-                    var d = BenIhaleText.text.Split('/');
-                    var e = d[0];
-                    var f = d[1];
-                    byte h1 = Convert.ToByte(e);
-                    var h2 = Convert.ToByte(f);
-                    h1++;
-                    BenIhaleText.text = h1 + "/" + h2;
+                    var parcalar = BenIhaleText.text.Split('/');
+                    byte alinan = Convert.ToByte(parcalar[0]);
+                    var gereken = Convert.ToByte(parcalar[1]);
+                    alinan++;
+                    BenIhaleText.text = alinan + "/" + gereken;
                 }
             }
 
