@@ -67,17 +67,17 @@ namespace OyunEkraniScriptleri
                     }
 
                     var neredenNereye = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, IhaleyeBaslayacakOyuncu);
-                    if (neredenNereye == 1)
+                    if (neredenNereye == Yerler.Sag)
                     {
                         //SAATIN AKTİF OLACAGI YER BURASI
                         SaatSag.SetActive(true);
                     }
-                    else if (neredenNereye == 2)
+                    else if (neredenNereye == Yerler.Ust)
                     {
                         //SAATIN AKTİF OLACAGI YER BURASI
                         SaatUst.SetActive(true);
                     }
-                    else if (neredenNereye == 3)
+                    else if (neredenNereye == Yerler.Sol)
                     {
                         //SAATIN AKTİF OLACAGI YER BURASI
                         SaatSol.SetActive(true);
@@ -134,20 +134,20 @@ namespace OyunEkraniScriptleri
                 GetComponent<Rpc>().BaglantiHatasiKapat();
                 GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
                 SaatSesiObjesi.GetComponent<AudioSource>().Stop();
-                byte x = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, no);
-                if (x == 1)
+                byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, no);
+                if (yer == Yerler.Sag)
                 {
                     SaatSag.SetActive(true);
                     SaatSol.SetActive(false);
                     SaatUst.SetActive(false);
                 }
-                else if (x == 2)
+                else if (yer == Yerler.Ust)
                 {
                     SaatUst.SetActive(true);
                     SaatSag.SetActive(false);
                     SaatSol.SetActive(false);
                 }
-                else if (x == 3)
+                else if (yer == Yerler.Sol)
                 {
                     SaatSol.SetActive(true);
                     SaatSag.SetActive(false);
@@ -279,21 +279,21 @@ namespace OyunEkraniScriptleri
                 {
                     switch (Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazanan))
                     {
-                        case 1:
+                        case Yerler.Sag:
                             //SAG
                             BenIhaleText.text = "0/1";
                             SagIhaleText.text = "0/" + ihale;
                             SolIhaleText.text = "0/1";
                             UstIhaleText.text = "0/1";
                             break;
-                        case 2:
+                        case Yerler.Ust:
                             //UST
                             BenIhaleText.text = "0/1";
                             SagIhaleText.text = "0/1";
                             SolIhaleText.text = "0/1";
                             UstIhaleText.text = "0/" + ihale;
                             break;
-                        case 3:
+                        case Yerler.Sol:
                             //SOL
                             BenIhaleText.text = "0/1";
                             SagIhaleText.text = "0/1";
@@ -325,7 +325,7 @@ namespace OyunEkraniScriptleri
 
                 var neredenNereye = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazananOyuncu);
 
-                if (neredenNereye == 1)
+                if (neredenNereye == Yerler.Sag)
                 {
                     //SAGDA OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR SAGDA
                     var parcalar = SagIhaleText.text.Split('/');
@@ -334,7 +334,7 @@ namespace OyunEkraniScriptleri
                     alinan++;
                     SagIhaleText.text = alinan + "/" + gereken;
                 }
-                else if (neredenNereye == 2)
+                else if (neredenNereye == Yerler.Ust)
                 {
                     //UST OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR USTE
                     var parcalar = UstIhaleText.text.Split('/');
@@ -343,7 +343,7 @@ namespace OyunEkraniScriptleri
                     alinan++;
                     UstIhaleText.text = alinan + "/" + gereken;
                 }
-                else if (neredenNereye == 3)
+                else if (neredenNereye == Yerler.Sol)
                 {
                     //SOLDA OTURANIN KAZANDIGIDIR' BURADA PUANINI ARTIR SOLDA
                     var parcalar = SolIhaleText.text.Split('/');
@@ -352,7 +352,7 @@ namespace OyunEkraniScriptleri
                     alinan++;
                     SolIhaleText.text = alinan + "/" + gereken;
                 }
-                else if (neredenNereye == 0)
+                else if (neredenNereye == Yerler.Ben)
                 {
                     //BENIM' BURADA PUANINI ARTIR BENDE
                     var parcalar = BenIhaleText.text.Split('/');
@@ -407,19 +407,19 @@ namespace OyunEkraniScriptleri
                     case Maca:
                         switch (kim)
                         {
-                            case 0:
+                            case Yerler.Ben:
                                 KozBalonBen.transform.GetChild(0).GetComponent<Text>().text = "Koz Maça!";
                                 KozBalonBen.SetActive(true);
                                 break;
-                            case 1:
+                            case Yerler.Sag:
                                 KozBalonSag.transform.GetChild(0).GetComponent<Text>().text = "Koz Maça!";
                                 KozBalonSag.SetActive(true);
                                 break;
-                            case 2:
+                            case Yerler.Ust:
                                 KozBalonUst.transform.GetChild(0).GetComponent<Text>().text = "Koz Maça!";
                                 KozBalonUst.SetActive(true);
                                 break;
-                            case 3:
+                            case Yerler.Sol:
                                 KozBalonSol.transform.GetChild(0).GetComponent<Text>().text = "Koz Maça!";
                                 KozBalonSol.SetActive(true);
                                 break;
@@ -428,19 +428,19 @@ namespace OyunEkraniScriptleri
                     case Karo:
                         switch (kim)
                         {
-                            case 0:
+                            case Yerler.Ben:
                                 KozBalonBen.transform.GetChild(0).GetComponent<Text>().text = "Koz Karo!";
                                 KozBalonBen.SetActive(true);
                                 break;
-                            case 1:
+                            case Yerler.Sag:
                                 KozBalonSag.transform.GetChild(0).GetComponent<Text>().text = "Koz Karo!";
                                 KozBalonSag.SetActive(true);
                                 break;
-                            case 2:
+                            case Yerler.Ust:
                                 KozBalonUst.transform.GetChild(0).GetComponent<Text>().text = "Koz Karo!";
                                 KozBalonUst.SetActive(true);
                                 break;
-                            case 3:
+                            case Yerler.Sol:
                                 KozBalonSol.transform.GetChild(0).GetComponent<Text>().text = "Koz Karo!";
                                 KozBalonSol.SetActive(true);
                                 break;
@@ -449,19 +449,19 @@ namespace OyunEkraniScriptleri
                     case Sinek:
                         switch (kim)
                         {
-                            case 0:
+                            case Yerler.Ben:
                                 KozBalonBen.transform.GetChild(0).GetComponent<Text>().text = "Koz Sinek!";
                                 KozBalonBen.SetActive(true);
                                 break;
-                            case 1:
+                            case Yerler.Sag:
                                 KozBalonSag.transform.GetChild(0).GetComponent<Text>().text = "Koz Sinek!";
                                 KozBalonSag.SetActive(true);
                                 break;
-                            case 2:
+                            case Yerler.Ust:
                                 KozBalonUst.transform.GetChild(0).GetComponent<Text>().text = "Koz Sinek!";
                                 KozBalonUst.SetActive(true);
                                 break;
-                            case 3:
+                            case Yerler.Sol:
                                 KozBalonSol.transform.GetChild(0).GetComponent<Text>().text = "Koz Sinek!";
                                 KozBalonSol.SetActive(true);
                                 break;
@@ -470,19 +470,19 @@ namespace OyunEkraniScriptleri
                     case Kupa:
                         switch (kim)
                         {
-                            case 0:
+                            case Yerler.Ben:
                                 KozBalonBen.transform.GetChild(0).GetComponent<Text>().text = "Koz Kupa!";
                                 KozBalonBen.SetActive(true);
                                 break;
-                            case 1:
+                            case Yerler.Sag:
                                 KozBalonSag.transform.GetChild(0).GetComponent<Text>().text = "Koz Kupa!";
                                 KozBalonSag.SetActive(true);
                                 break;
-                            case 2:
+                            case Yerler.Ust:
                                 KozBalonUst.transform.GetChild(0).GetComponent<Text>().text = "Koz Kupa!";
                                 KozBalonUst.SetActive(true);
                                 break;
-                            case 3:
+                            case Yerler.Sol:
                                 KozBalonSol.transform.GetChild(0).GetComponent<Text>().text = "Koz Kupa!";
                                 KozBalonSol.SetActive(true);
                                 break;

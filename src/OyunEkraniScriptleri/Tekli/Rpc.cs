@@ -213,9 +213,9 @@ namespace OyunEkraniScriptleri.Tekli
             {
                 byte yer = KullaniciTanimliScriptler.Yerler.Neremde(
                     GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum,gonderenId);
-                if (yer == 1) GetComponent<IhalePaneli>().SagIhale(no);
-                else if (yer == 2) GetComponent<IhalePaneli>().UstIhale(no);
-                else if (yer == 3) GetComponent<IhalePaneli>().SolIhale(no);
+                if (yer == Yerler.Sag) GetComponent<IhalePaneli>().SagIhale(no);
+                else if (yer == Yerler.Ust) GetComponent<IhalePaneli>().UstIhale(no);
+                else if (yer == Yerler.Sol) GetComponent<IhalePaneli>().SolIhale(no);
             }
             // Ihale alanda (ihale zorunlulugu burada hesaplaniyor)
             switch(gonderenId)
@@ -326,10 +326,10 @@ namespace OyunEkraniScriptleri.Tekli
 
             switch (KullaniciTanimliScriptler.Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum,gonderen))
             {
-                case 1: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,1); break;
-                case 2: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,2); break;
-                case 3: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,3); break;
-                case 0: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,0); break;
+                case Yerler.Sag: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,Yerler.Sag); break;
+                case Yerler.Ust: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,Yerler.Ust); break;
+                case Yerler.Sol: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,Yerler.Sol); break;
+                case Yerler.Ben: GetComponent<IhalePaneli>().KozBaloncuguOynat(koz,Yerler.Ben); break;
             }
 
             GetComponent<IhalePaneli>().WoodeniKozIleGuncelle(koz);
