@@ -731,7 +731,7 @@ namespace OyunEkraniScriptleri
                         break;
                 }
 
-                byte kac35 = 0;
+                byte kacBuyukKart = 0;
                 byte kacMaca = 0;
                 byte kacKupa = 0;
                 byte kacSinek = 0;
@@ -741,7 +741,7 @@ namespace OyunEkraniScriptleri
                     var card = yzkartlari[i];
                     if (card.No > 11)
                     {
-                        kac35++;
+                        kacBuyukKart++;
                     }
                     switch (card.Type)
                     {
@@ -759,12 +759,12 @@ namespace OyunEkraniScriptleri
                             break;
                     }
                 }
-                if (kac35 > 3)
+                if (kacBuyukKart > 3)
                 {
                     var max = Mathf.Max(Mathf.Max(Mathf.Max(kacMaca, kacKupa), kacKaro), kacSinek);
                     if (max > 4)
                     {
-                        byte oyundaOyunAltliGonder = 0;
+                        byte uzunRenkteBuyukKart = 0;
 
                         if (max == kacMaca)
                         {
@@ -775,7 +775,7 @@ namespace OyunEkraniScriptleri
                                 {
                                     if (card.No > 11)
                                     {
-                                        oyundaOyunAltliGonder++;
+                                        uzunRenkteBuyukKart++;
                                     }
                                 }
                             }
@@ -789,7 +789,7 @@ namespace OyunEkraniScriptleri
                                 {
                                     if (card.No > 11)
                                     {
-                                        oyundaOyunAltliGonder++;
+                                        uzunRenkteBuyukKart++;
                                     }
                                 }
                             }
@@ -803,7 +803,7 @@ namespace OyunEkraniScriptleri
                                 {
                                     if (card.No > 11)
                                     {
-                                        oyundaOyunAltliGonder++;
+                                        uzunRenkteBuyukKart++;
                                     }
                                 }
                             }
@@ -817,13 +817,13 @@ namespace OyunEkraniScriptleri
                                 {
                                     if (card.No > 11)
                                     {
-                                        oyundaOyunAltliGonder++;
+                                        uzunRenkteBuyukKart++;
                                     }
                                 }
                             }
                         }
 
-                        if (oyundaOyunAltliGonder > 1)
+                        if (uzunRenkteBuyukKart > 1)
                         {
                             StartCoroutine(YzYerineIhaleGonder(max, kim));
                         }
