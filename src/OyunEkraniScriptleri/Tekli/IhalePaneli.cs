@@ -842,8 +842,7 @@ namespace OyunEkraniScriptleri
                     }
                     else
                     {
-                        byte pasGir = 0;
-                        StartCoroutine(YzYerineIhaleGonder(pasGir, kim));
+                        StartCoroutine(YzYerineIhaleGonder(0, kim));
                     }
 
                 }
@@ -852,13 +851,11 @@ namespace OyunEkraniScriptleri
                     var max = Mathf.Max(Mathf.Max(Mathf.Max(kacMaca, kacKupa), kacKaro), kacSinek);
                     if (max > 6)
                     {
-                        byte ihaleGir = (byte)(max - 2);
-                        StartCoroutine(YzYerineIhaleGonder(ihaleGir, kim));
+                        StartCoroutine(YzYerineIhaleGonder(max - 2, kim));
                     }
                     else
                     {
-                        byte pasGir = 0;
-                        StartCoroutine(YzYerineIhaleGonder(pasGir, kim));
+                        StartCoroutine(YzYerineIhaleGonder(0, kim));
                     }
                 }
             }
