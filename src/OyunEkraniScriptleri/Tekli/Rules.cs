@@ -1761,16 +1761,16 @@ namespace OyunEkraniScriptleri.Tekli
             {
                 this.GetComponent<Rpc>().BaglantiHatasiKapat();
                 this.GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
-                byte sequenceNoPlayer = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, sececekOyuncu);
-                if (sequenceNoPlayer == 1)
+                byte yer = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, sececekOyuncu);
+                if (yer == Yerler.Sag)
                 {
                     SaatSag.SetActive(true);
                 }
-                else if (sequenceNoPlayer == 2)
+                else if (yer == Yerler.Ust)
                 {
                     SaatUst.SetActive(true);
                 }
-                else if (sequenceNoPlayer == 3)
+                else if (yer == Yerler.Sol)
                 {
                     SaatSol.SetActive(true);
                 }
@@ -1789,16 +1789,16 @@ namespace OyunEkraniScriptleri.Tekli
             this.GetComponent<Rpc>().BaglantiHatasiKapat();
             this.GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
             KartAtmakYasak = true;
-            byte playerSequenceNo = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, playerNo);
-            if (playerSequenceNo == 1)
+            byte yer = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, playerNo);
+            if (yer == Yerler.Sag)
             {
                 SaatSag.SetActive(true);
             }
-            else if (playerSequenceNo == 2)
+            else if (yer == Yerler.Ust)
             {
                 SaatUst.SetActive(true);
             }
-            else if (playerSequenceNo == 3)
+            else if (yer == Yerler.Sol)
             {
                 SaatSol.SetActive(true);
             }
@@ -2134,20 +2134,20 @@ namespace OyunEkraniScriptleri.Tekli
                     #endregion
             }
             #region SiraliActive
-            byte k = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, oyuncu);
-            if (k == 1)
+            byte yer = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, oyuncu);
+            if (yer == Yerler.Sag)
             {
                 SagAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
                 SagAtilan.SetActive(true);
                 SagAtilan.transform.SetAsLastSibling();
             }
-            else if (k == 2)
+            else if (yer == Yerler.Ust)
             {
                 UstAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
                 UstAtilan.SetActive(true);
                 UstAtilan.transform.SetAsLastSibling();
             }
-            else if (k == 3)
+            else if (yer == Yerler.Sol)
             {
                 SolAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
                 SolAtilan.SetActive(true);
@@ -2194,20 +2194,20 @@ namespace OyunEkraniScriptleri.Tekli
         }
         internal void TurBittiCoroutineCalistir(byte kazananOyuncu)
         {
-            byte playerSequenceNo = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazananOyuncu);
-            if (playerSequenceNo == 1)
+            byte yer = KullaniciTanimliScriptler.Yerler.Neremde(this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazananOyuncu);
+            if (yer == Yerler.Sag)
             {
                 StartCoroutine(TurBittiKartlariSagaVer(7f));
             }
-            else if (playerSequenceNo == 2)
+            else if (yer == Yerler.Ust)
             {
                 StartCoroutine(TurBittiKartlariUsteVer(7f));
             }
-            else if (playerSequenceNo == 3)
+            else if (yer == Yerler.Sol)
             {
                 StartCoroutine(TurBittiKartlariSolaVer(7f));
             }
-            else if (playerSequenceNo == 0)
+            else if (yer == Yerler.Ben)
             {
                 StartCoroutine(TurBittiKartlariBanaVer(7f));
             }
