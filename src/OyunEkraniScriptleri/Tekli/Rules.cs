@@ -1851,10 +1851,10 @@ namespace OyunEkraniScriptleri.Tekli
         /// </summary>
         internal void KozZamaniDoldu()
         {
-            byte counterMakara = 0;
-            byte counterKupa = 0;
-            byte counterKaro = 0;
-            byte counterSinek = 0;
+            byte macaSayisi = 0;
+            byte kupaSayisi = 0;
+            byte karoSayisi = 0;
+            byte sinekSayisi = 0;
             BenimKartlarim = this.GetComponent<Main>().BenimKartlarim;
             for (int i = 0; i < BenimKartlarim.Count; i++)
             {
@@ -1862,30 +1862,30 @@ namespace OyunEkraniScriptleri.Tekli
                 switch (kart.GetComponent<Card>().Type)
                 {
                     case Maca:
-                        counterMakara++;
+                        macaSayisi++;
                         break;
                     case Karo:
-                        counterKaro++;
+                        karoSayisi++;
                         break;
                     case Sinek:
-                        counterSinek++;
+                        sinekSayisi++;
                         break;
                     case Kupa:
-                        counterKupa++;
+                        kupaSayisi++;
                         break;
                 }
             }
-            byte gg = Math.Max(Math.Max(Math.Max(counterMakara, counterKupa), counterKaro), counterSinek);
+            byte yuksek = Math.Max(Math.Max(Math.Max(macaSayisi, kupaSayisi), karoSayisi), sinekSayisi);
             string type;
-            if (gg == counterMakara)
+            if (yuksek == macaSayisi)
             {
                 type = Maca;
             }
-            else if (gg == counterKupa)
+            else if (yuksek == kupaSayisi)
             {
                 type = Kupa;
             }
-            else if (gg == counterSinek)
+            else if (yuksek == sinekSayisi)
             {
                 type = Sinek;
             }
