@@ -1901,21 +1901,21 @@ namespace OyunEkraniScriptleri.Tekli
         /// </summary>
         internal void ZamanDoldu()
         {
-            List<GameObject> attigimiz = new List<GameObject>();
+            List<GameObject> atilabilecekler = new List<GameObject>();
             for (int i = 0; i < this.GetComponent<Main>().BenimKartlarim.Count; i++)
             {
                 GameObject kart = this.GetComponent<Main>().BenimKartlarim[i];
                 //atılabilir kartları topla
                 if (!kart.GetComponent<KartTiklama>().Yasak)
                 {
-                    attigimiz.Add(kart);
+                    atilabilecekler.Add(kart);
                 }
             }
-            var buBuyukten = attigimiz.OrderByDescending(a => a.GetComponent<Card>().No).ToList();
-            StartCoroutine(OtomatikKartAtma(buBuyukten[0]));
+            var buyuktenKucugeSirala = atilabilecekler.OrderByDescending(a => a.GetComponent<Card>().No).ToList();
+            StartCoroutine(OtomatikKartAtma(buyuktenKucugeSirala[0]));
             KartAtmayiYasakla();
-            photonView.RPC(nameof(Rpc.BenOynadim), PhotonTargets.All, this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, buBuyukten[0].GetComponent<Card>().Type, buBuyukten[0].GetComponent<Card>().No);
-            this.GetComponent<Main>().AttigimKartiListedenSil(buBuyukten[0].GetComponent<Card>().Type, buBuyukten[0].GetComponent<Card>().No);
+            photonView.RPC(nameof(Rpc.BenOynadim), PhotonTargets.All, this.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, buyuktenKucugeSirala[0].GetComponent<Card>().Type, buyuktenKucugeSirala[0].GetComponent<Card>().No);
+            this.GetComponent<Main>().AttigimKartiListedenSil(buyuktenKucugeSirala[0].GetComponent<Card>().Type, buyuktenKucugeSirala[0].GetComponent<Card>().No);
             this.GetComponent<KartPozisyonlari>().SiraliKartlarimiAl();
         }
         /// <summary>
