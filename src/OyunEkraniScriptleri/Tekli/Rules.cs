@@ -110,17 +110,17 @@ namespace OyunEkraniScriptleri.Tekli
             //Eğer kullanıcının elinde sadece koz varsa
             //koz dışındaki kartları boyama işlemini geri al
             //Yasaklanan kartların sayısı
-            byte i = 0;
+            byte sayac = 0;
             foreach (GameObject card in BenimKartlarim)
             {
                 if (card.GetComponent<KartTiklama>().Yasak)
                 {
-                    i++;
+                    sayac++;
                 }
             }
             //Eğer toplam kart sayısı, yasaklanan kart sayısı ile eşitse
             //yasaklamayı geri al ve kozu çıkarmaya izin ver
-            if (BenimKartlarim.Count == i)
+            if (BenimKartlarim.Count == sayac)
             {
                 foreach (var item in BenimKartlarim)
                 {
@@ -657,15 +657,15 @@ namespace OyunEkraniScriptleri.Tekli
                     card.Yasak = false;
                 }
             }
-            byte i = 0;
+            byte sayac = 0;
             foreach (Card2 card in yzKartlari)
             {
                 if (card.Yasak)
                 {
-                    i++;
+                    sayac++;
                 }
             }
-            if (yzKartlari.Count == i)
+            if (yzKartlari.Count == sayac)
             {
                 foreach (var item in yzKartlari)
                 {
