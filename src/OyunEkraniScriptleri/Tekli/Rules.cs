@@ -403,75 +403,75 @@ namespace OyunEkraniScriptleri.Tekli
                 card.GetComponent<Image>().color = new Color(.7f, .7f, .7f);
             }
 
-            Card2 const2Yerdeki1 = YerdekiKart1;
-            Card2 const2Yerdeki2 = YerdekiKart2;
-            Card2 const2Yerdeki3 = YerdekiKart3;
+            Card2 yerdeki1 = YerdekiKart1;
+            Card2 yerdeki2 = YerdekiKart2;
+            Card2 yerdeki3 = YerdekiKart3;
             Card2 enBuyuk;
 
             //Önce yerdeki en büyük kartı bulup değişkene veriyorum,
             //kalan kısım sadece bu değişkeni kullanıyor.
             if (!IkinciOyuncuKozCakti && !UcuncuOyuncuKozCakti)
             {
-                if (const2Yerdeki1.Type == const2Yerdeki2.Type)
+                if (yerdeki1.Type == yerdeki2.Type)
                 {
-                    if (const2Yerdeki1.No > const2Yerdeki2.No)
+                    if (yerdeki1.No > yerdeki2.No)
                     {
                         //1, 2den büyük
-                        if (const2Yerdeki1.Type == const2Yerdeki3.Type)
+                        if (yerdeki1.Type == yerdeki3.Type)
                         {
-                            if (const2Yerdeki1.No > const2Yerdeki3.No)
+                            if (yerdeki1.No > yerdeki3.No)
                             {
                                 //1, 2den ve 3ten büyük, 1 kalıyor
-                                enBuyuk = const2Yerdeki1;
+                                enBuyuk = yerdeki1;
                             }
                             else
                             {
                                 //1, 2den büyük, 3ten küçük 3 geliyor
-                                enBuyuk = const2Yerdeki3;
+                                enBuyuk = yerdeki3;
                             }
                         }
                         else
                         {
                             //1 2den büyük 3 aynı tip değil 1 büyük
-                            enBuyuk = const2Yerdeki1;
+                            enBuyuk = yerdeki1;
                         }
                     }
-                    else if (const2Yerdeki2.Type == const2Yerdeki3.Type)
+                    else if (yerdeki2.Type == yerdeki3.Type)
                     {
-                        if (const2Yerdeki2.No > const2Yerdeki3.No)
+                        if (yerdeki2.No > yerdeki3.No)
                         {
                             //2 3ten büyük 2 büyük
-                            enBuyuk = const2Yerdeki2;
+                            enBuyuk = yerdeki2;
                         }
                         else
                         {
                             //2 3ten küçük 3 büyük
-                            enBuyuk = const2Yerdeki3;
+                            enBuyuk = yerdeki3;
                         }
                     }
                     else
                     {
                         //2 ile 3 aynı tip değil 2 büyük
-                        enBuyuk = const2Yerdeki2;
+                        enBuyuk = yerdeki2;
                     }
                 }
-                else if (const2Yerdeki1.Type == const2Yerdeki3.Type)
+                else if (yerdeki1.Type == yerdeki3.Type)
                 {
-                    if (const2Yerdeki1.No > const2Yerdeki3.No)
+                    if (yerdeki1.No > yerdeki3.No)
                     {
                         //1 2yle aynı tip değil, 1 3ten büyük, 1 büyük
-                        enBuyuk = const2Yerdeki1;
+                        enBuyuk = yerdeki1;
                     }
                     else
                     {
                         //1 2yle aynı tip değil, 1 3ten küçük, 3 büyük
-                        enBuyuk = const2Yerdeki3;
+                        enBuyuk = yerdeki3;
                     }
                 }
                 else
                 {
                     //2 ve 3 birinci atılanın tipinde değil, 1 büyük
-                    enBuyuk = const2Yerdeki1;
+                    enBuyuk = yerdeki1;
                 }
                 foreach (GameObject card in BenimKartlarim)
                 {
@@ -539,28 +539,28 @@ namespace OyunEkraniScriptleri.Tekli
             {
                 //Eğer 3 veya 2 alanda koz çıktıysa
                 //Kozlardan hangisi büyük bakalım
-                if (const2Yerdeki3.Type == Koz && const2Yerdeki2.Type == Koz)
+                if (yerdeki3.Type == Koz && yerdeki2.Type == Koz)
                 {
                     //3 ve 2 koz, 2 büyük
-                    if (const2Yerdeki2.No > const2Yerdeki3.No)
+                    if (yerdeki2.No > yerdeki3.No)
                     {
-                        enBuyuk = const2Yerdeki2;
+                        enBuyuk = yerdeki2;
                     }
                     else
                     {
                         //3 ve 2 koz, 3 büyük
-                        enBuyuk = const2Yerdeki3;
+                        enBuyuk = yerdeki3;
                     }
                 }
-                else if (const2Yerdeki3.Type == Koz)
+                else if (yerdeki3.Type == Koz)
                 {
                     //3 koz 2 koz değil
-                    enBuyuk = const2Yerdeki3;
+                    enBuyuk = yerdeki3;
                 }
                 else
                 {
                     //3 koz değil 2 koz demek zorundayım
-                    enBuyuk = const2Yerdeki2;
+                    enBuyuk = yerdeki2;
                 }
                 foreach (GameObject card in BenimKartlarim)
                 {
@@ -876,62 +876,62 @@ namespace OyunEkraniScriptleri.Tekli
             {
                 card.Yasak = true;
             }
-            Card2 const2Yerdeki1 = YerdekiKart1;
-            Card2 const2Yerdeki2 = YerdekiKart2;
-            Card2 const2Yerdeki3 = YerdekiKart3;
+            Card2 yerdeki1 = YerdekiKart1;
+            Card2 yerdeki2 = YerdekiKart2;
+            Card2 yerdeki3 = YerdekiKart3;
             Card2 enBuyuk;
             if (!IkinciOyuncuKozCakti && !UcuncuOyuncuKozCakti)
             {
-                if ((const2Yerdeki1.Type == const2Yerdeki2.Type))
+                if ((yerdeki1.Type == yerdeki2.Type))
                 {
-                    if (const2Yerdeki1.No > const2Yerdeki2.No)
+                    if (yerdeki1.No > yerdeki2.No)
                     {
-                        if ((const2Yerdeki1.Type == const2Yerdeki3.Type))
+                        if ((yerdeki1.Type == yerdeki3.Type))
                         {
-                            if (const2Yerdeki1.No > const2Yerdeki3.No)
+                            if (yerdeki1.No > yerdeki3.No)
                             {
-                                enBuyuk = const2Yerdeki1;
+                                enBuyuk = yerdeki1;
                             }
                             else
                             {
-                                enBuyuk = const2Yerdeki3;
+                                enBuyuk = yerdeki3;
                             }
                         }
                         else
                         {
-                            enBuyuk = const2Yerdeki1;
+                            enBuyuk = yerdeki1;
                         }
                     }
-                    else if ((const2Yerdeki2.Type == const2Yerdeki3.Type))
+                    else if ((yerdeki2.Type == yerdeki3.Type))
                     {
-                        if (const2Yerdeki2.No > const2Yerdeki3.No)
+                        if (yerdeki2.No > yerdeki3.No)
                         {
-                            enBuyuk = const2Yerdeki2;
+                            enBuyuk = yerdeki2;
                         }
                         else
                         {
-                            enBuyuk = const2Yerdeki3;
+                            enBuyuk = yerdeki3;
                         }
                     }
                     else
                     {
-                        enBuyuk = const2Yerdeki2;
+                        enBuyuk = yerdeki2;
                     }
                 }
-                else if ((const2Yerdeki1.Type == const2Yerdeki3.Type))
+                else if ((yerdeki1.Type == yerdeki3.Type))
                 {
-                    if ((const2Yerdeki1.No > const2Yerdeki3.No))
+                    if ((yerdeki1.No > yerdeki3.No))
                     {
-                        enBuyuk = const2Yerdeki1;
+                        enBuyuk = yerdeki1;
                     }
                     else
                     {
-                        enBuyuk = const2Yerdeki3;
+                        enBuyuk = yerdeki3;
                     }
                 }
                 else
                 {
-                    enBuyuk = const2Yerdeki1;
+                    enBuyuk = yerdeki1;
                 }
                 foreach (Card2 card in yzKartlari)
                 {
@@ -989,24 +989,24 @@ namespace OyunEkraniScriptleri.Tekli
 
             if (IkinciOyuncuKozCakti || UcuncuOyuncuKozCakti)
             {
-                if (const2Yerdeki3.Type == Koz && const2Yerdeki2.Type == Koz)
+                if (yerdeki3.Type == Koz && yerdeki2.Type == Koz)
                 {
-                    if (const2Yerdeki2.No > const2Yerdeki3.No)
+                    if (yerdeki2.No > yerdeki3.No)
                     {
-                        enBuyuk = const2Yerdeki2;
+                        enBuyuk = yerdeki2;
                     }
                     else
                     {
-                        enBuyuk = const2Yerdeki3;
+                        enBuyuk = yerdeki3;
                     }
                 }
-                else if (const2Yerdeki3.Type == Koz)
+                else if (yerdeki3.Type == Koz)
                 {
-                    enBuyuk = const2Yerdeki3;
+                    enBuyuk = yerdeki3;
                 }
                 else
                 {
-                    enBuyuk = const2Yerdeki2;
+                    enBuyuk = yerdeki2;
                 }
                 foreach (Card2 card in yzKartlari)
                 {
