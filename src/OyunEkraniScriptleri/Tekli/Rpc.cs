@@ -357,11 +357,11 @@ namespace OyunEkraniScriptleri.Tekli
             GetComponent<Main>().YzAtilanKartiListedenSil(oyuncu,kartTipi,kartNo);
 
             // Sira kimde
-            byte sradaki;
-            if (oyuncu == 4) sradaki = 1;
-            else sradaki = (byte) (oyuncu + 1);
+            byte siradaki;
+            if (oyuncu == 4) siradaki = 1;
+            else siradaki = (byte) (oyuncu + 1);
 
-            SimdiOynayacakOyuncu = sradaki;
+            SimdiOynayacakOyuncu = siradaki;
 
             // Turu kismi bitti mi?
             bool turBittiMi = GetComponent<Rules>().TurBittiMi();
