@@ -555,22 +555,22 @@ namespace OyunEkraniScriptleri.Tekli
         {
             // Oyuncu ID'sinden (cıkanOyuncu.ID) benim hangi ben ya da yz oyuncum
             // ailede olduğumu bul
-            int faceID = cikanOyuncu.ID;
-            byte NacinciOyuncu;
+            int gelenId = cikanOyuncu.ID;
+            byte oyuncuNo;
 
             OyuncuProfilleri profiller = GetComponent<OyuncuProfilleri>();
 
-            if (faceID == profiller.Oyuncu1.OyuncuId) NacinciOyuncu = 1;
-            else if (faceID == profiller.Oyuncu2.OyuncuId) NacinciOyuncu = 2;
-            else if (faceID == profiller.Oyuncu3.OyuncuId) NacinciOyuncu = 3;
-            else NacinciOyuncu = 4;
+            if (gelenId == profiller.Oyuncu1.OyuncuId) oyuncuNo = 1;
+            else if (gelenId == profiller.Oyuncu2.OyuncuId) oyuncuNo = 2;
+            else if (gelenId == profiller.Oyuncu3.OyuncuId) oyuncuNo = 3;
+            else oyuncuNo = 4;
 
 
 
-            GetComponent<Main>().YzOyuncular.Add(NacinciOyuncu);
+            GetComponent<Main>().YzOyuncular.Add(oyuncuNo);
 
             // Bu oyuncuyu açık simgesinden çıkarıp yz sembolü sembolünü koy
-            GetComponent<OyuncuProfilleri>().MasadanSil(NacinciOyuncu,cikaninAdi);
+            GetComponent<OyuncuProfilleri>().MasadanSil(oyuncuNo,cikaninAdi);
 
             // Evet bu oyuncu izin vermiş oynansın
             if (oynanacakMi)
