@@ -602,20 +602,20 @@ namespace OyunEkraniScriptleri.Tekli
             {
                 // Ona gore o bilgisayari turla
 
-                List<Card2> aldigi = null;
+                List<Card2> yzKartlari = null;
 
                 switch (SimdiOynayacakOyuncu)
                 {
-                    case 1: aldigi = GetComponent<Main>().Yz1Kartlari; break;
-                    case 2: aldigi = GetComponent<Main>().Yz2Kartlari; break;
-                    case 3: aldigi = GetComponent<Main>().Yz3Kartlari; break;
-                    case 4: aldigi = GetComponent<Main>().Yz4Kartlari; break;
+                    case 1: yzKartlari = GetComponent<Main>().Yz1Kartlari; break;
+                    case 2: yzKartlari = GetComponent<Main>().Yz2Kartlari; break;
+                    case 3: yzKartlari = GetComponent<Main>().Yz3Kartlari; break;
+                    case 4: yzKartlari = GetComponent<Main>().Yz4Kartlari; break;
                 }
 
-                if (GetComponent<Rules>().YerdekiKart1.Type == "bos") GetComponent<Rules>().YzBirinciAtan(aldigi);
-                else if (GetComponent<Rules>().YerdekiKart2.Type == "bos") GetComponent<Rules>().YzIkinciAtan(aldigi);
-                else if (GetComponent<Rules>().YerdekiKart3.Type == "bos") GetComponent<Rules>().YzUcuncuAtan(aldigi);
-                else if (GetComponent<Rules>().YerdekiKart4.Type == "bos") GetComponent<Rules>().YzDorduncuAtan(aldigi);
+                if (GetComponent<Rules>().YerdekiKart1.Type == "bos") GetComponent<Rules>().YzBirinciAtan(yzKartlari);
+                else if (GetComponent<Rules>().YerdekiKart2.Type == "bos") GetComponent<Rules>().YzIkinciAtan(yzKartlari);
+                else if (GetComponent<Rules>().YerdekiKart3.Type == "bos") GetComponent<Rules>().YzUcuncuAtan(yzKartlari);
+                else if (GetComponent<Rules>().YerdekiKart4.Type == "bos") GetComponent<Rules>().YzDorduncuAtan(yzKartlari);
             }
         }
         #endregion
