@@ -530,7 +530,7 @@ namespace OyunEkraniScriptleri.Tekli
             if (!PhotonNetwork.isMasterClient && OyundanCikisSerbest) return;
             string faceID = cezaAlanOyuncu.CustomProperties["fuid"].ToString();
 
-            int cipGeldigi = GetComponent<Main>().GirisBedeli * 2; // *2 onesiz bedelli de ceza verebilsek daha iyi oluyor
+            int cip = GetComponent<Main>().GirisBedeli * 2; // *2 onesiz bedelli de ceza verebilsek daha iyi oluyor
 
             string url = "https://www.game-server.example/CipGuncelle.aspx";
 
@@ -538,7 +538,7 @@ namespace OyunEkraniScriptleri.Tekli
             form.AddField("kontrol","ceza");
             form.AddField("id",1); // adminse para yok
             form.AddField("fuid",faceID);
-            form.AddField("cip",cipGeldigi);
+            form.AddField("cip",cip);
 
             WWW www = new WWW(url,form);
 
