@@ -931,9 +931,9 @@ namespace OyunEkraniScriptleri.Tekli
             if (!kullaniciBilgileri.Ben.isMisafir)
             {
                 string duzMetin = "kisibasi*" + kullaniciBilgileri.Ben.Id + "*" + kullaniciBilgileri.Ben.Fuid + "*" + GirisBedeli;
-                string bicim = Sifreleme.EncryptRijndael(duzMetin);
+                string sifreliVeri = Sifreleme.EncryptRijndael(duzMetin);
                 WWWForm _form = new WWWForm();
-                _form.AddField("a", bicim);
+                _form.AddField("a", sifreliVeri);
                 WWW www = new WWW(Url1Oe, _form);
                 StartCoroutine(GirisBedeliRequest(www));
             }
@@ -966,9 +966,9 @@ namespace OyunEkraniScriptleri.Tekli
             if (!kullaniciBilgileri.Ben.isMisafir)
             {
                 string duzMetin = "kisibasi*" + kullaniciBilgileri.Ben.Id + "*" + kullaniciBilgileri.Ben.Fuid + "*" + GirisBedeli * -1;
-                string bicim = Sifreleme.EncryptRijndael(duzMetin);
+                string sifreliVeri = Sifreleme.EncryptRijndael(duzMetin);
                 WWWForm _form = new WWWForm();
-                _form.AddField("a", bicim);
+                _form.AddField("a", sifreliVeri);
                 WWW www = new WWW(Url1Oe, _form);
                 StartCoroutine(GirisBedeliIadeRequest(www));
             }
