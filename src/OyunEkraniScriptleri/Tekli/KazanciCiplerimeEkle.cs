@@ -14,9 +14,9 @@ namespace OyunEkraniScriptleri.Tekli
 
 		void OnEnable()
 		{
-			StartCoroutine(Go());
+			StartCoroutine(CipleriSay());
 		}
-		IEnumerator Go()
+		IEnumerator CipleriSay()
 		{
 			yield return new WaitForSeconds(1.0f);
 			float gecenZaman = 0.0f;
