@@ -1876,24 +1876,24 @@ namespace OyunEkraniScriptleri.Tekli
                 }
             }
             byte yuksek = Math.Max(Math.Max(Math.Max(macaSayisi, kupaSayisi), karoSayisi), sinekSayisi);
-            string type;
+            string koz;
             if (yuksek == macaSayisi)
             {
-                type = Maca;
+                koz = Maca;
             }
             else if (yuksek == kupaSayisi)
             {
-                type = Kupa;
+                koz = Kupa;
             }
             else if (yuksek == sinekSayisi)
             {
-                type = Sinek;
+                koz = Sinek;
             }
             else
             {
-                type = Karo;
+                koz = Karo;
             }
-            this.GetComponent<IhalePaneli>().KozuSec(type);
+            this.GetComponent<IhalePaneli>().KozuSec(koz);
         }
         /// <summary>
         /// Süre dolunca atılabilir kartlardan en büyüğünü otomatik olarak atar
