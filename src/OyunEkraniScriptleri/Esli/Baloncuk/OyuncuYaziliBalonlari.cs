@@ -31,7 +31,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
         {
             byte benimNumaram = this.gameObject.GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum;
             bool SagOyuncu = false;
-            bool SonSeferSiraBendeydi = false;
+            bool UsttekiOyuncu = false;
             bool SoldakiOyuncu = false;
 
             switch (benimNumaram)
@@ -43,7 +43,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
                     }
                     if (gonderenNo == 3)
                     {
-                        SonSeferSiraBendeydi = true;
+                        UsttekiOyuncu = true;
                     }
                     if (gonderenNo == 4)
                     {
@@ -58,7 +58,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
                     }
                     if (gonderenNo == 4)
                     {
-                        SonSeferSiraBendeydi = true;
+                        UsttekiOyuncu = true;
                     }
                     if (gonderenNo == 1)
                     {
@@ -73,7 +73,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
                     }
                     if (gonderenNo == 1)
                     {
-                        SonSeferSiraBendeydi = true;
+                        UsttekiOyuncu = true;
                     }
                     if (gonderenNo == 2)
                     {
@@ -88,7 +88,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
                     }
                     if (gonderenNo == 2)
                     {
-                        SonSeferSiraBendeydi = true;
+                        UsttekiOyuncu = true;
                     }
                     if (gonderenNo == 3)
                     {
@@ -102,7 +102,7 @@ namespace OyunEkraniScriptleri.Esli.Baloncuk
             {
                 SagYazili(gonderilenBaloncuk);
             }
-            else if (SonSeferSiraBendeydi == true)
+            else if (UsttekiOyuncu == true)
             {
                 UstYazili(gonderilenBaloncuk);
             }
