@@ -1715,16 +1715,16 @@ namespace OyunEkraniScriptleri.Esli
                 GetComponent<Rpc>().BaglantiHatasiKapat();
                 GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
 
-                byte sininKonum = KullaniciTanimliScriptler.Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, sececekOyuncu);
-                if (sininKonum == 1)
+                byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, sececekOyuncu);
+                if (yer == Yerler.Sag)
                 {
                     SaatSag.SetActive(true);
                 }
-                else if (sininKonum == 2)
+                else if (yer == Yerler.Ust)
                 {
                     SaatUst.SetActive(true);
                 }
-                else if (sininKonum == 3)
+                else if (yer == Yerler.Sol)
                 {
                     SaatSol.SetActive(true);
                 }
@@ -1747,16 +1747,16 @@ namespace OyunEkraniScriptleri.Esli
             GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
             
             KartAtmakYasak = true;
-            byte sininKonum = KullaniciTanimliScriptler.Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, playerNo);
-            if (sininKonum == 1)
+            byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, playerNo);
+            if (yer == Yerler.Sag)
             {
                 SaatSag.SetActive(true);
             }
-            else if (sininKonum == 2)
+            else if (yer == Yerler.Ust)
             {
                 SaatUst.SetActive(true);
             }
-            else if (sininKonum == 3)
+            else if (yer == Yerler.Sol)
             {
                 SaatSol.SetActive(true);
             }
@@ -2137,15 +2137,15 @@ namespace OyunEkraniScriptleri.Esli
                     break;
             }
 
-            var sinirli = KullaniciTanimliScriptler.Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, oyuncu);
-            switch (sinirli)
+            var yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, oyuncu);
+            switch (yer)
             {
-                case 1:
+                case Yerler.Sag:
                     SagAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
                     SagAtilan.SetActive(true);
                     SagAtilan.transform.SetAsLastSibling();
                     break;
-                case 2:
+                case Yerler.Ust:
                     if (!EsimElActi)
                     {
                         UstAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
@@ -2153,14 +2153,14 @@ namespace OyunEkraniScriptleri.Esli
                         UstAtilan.transform.SetAsLastSibling();
                     }
                     break;
-                case 3:
+                case Yerler.Sol:
                     SolAtilan.GetComponent<Image>().sprite = AtilanKartResmi;
                     SolAtilan.SetActive(true);
                     SolAtilan.transform.SetAsLastSibling();
                     break;
             }
 
-            if (ElActim && sinirli == 0)
+            if (ElActim && yer == Yerler.Ben)
             {
                 StartCoroutine(EsimBenimAdimaKartAtti(kartTipi, kartNo));
             }
@@ -2177,12 +2177,12 @@ namespace OyunEkraniScriptleri.Esli
                     }
                 }
                 GetComponent<Main>().AcaninKartiListedenSil(kartTipi, kartNo);
-                switch (sinirli)
+                switch (yer)
                 {
-                    case 1:
+                    case Yerler.Sag:
                         GetComponent<KartPozisyonlari>().AcaninSiraliKartlariniAl(0);
                         break;
-                    case 3:
+                    case Yerler.Sol:
                         GetComponent<KartPozisyonlari>().AcaninSiraliKartlariniAl(1);
                         break;
                 }
@@ -2281,21 +2281,21 @@ namespace OyunEkraniScriptleri.Esli
 
         internal void TurBittiCoroutineCalistir(byte kazananOyuncu)
         {
-            var sinir = KullaniciTanimliScriptler.Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazananOyuncu);
+            var yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, kazananOyuncu);
 
-            if (sinir == 1)
+            if (yer == Yerler.Sag)
             {
                 StartCoroutine(TurBittiKartlariSagaVer(7f));
             }
-            else if (sinir == 2)
+            else if (yer == Yerler.Ust)
             {
                 StartCoroutine(TurBittiKartlariUsteVer(7f));
             }
-            else if (sinir == 3)
+            else if (yer == Yerler.Sol)
             {
                 StartCoroutine(TurBittiKartlariSolaVer(7f));
             }
-            else if (sinir == 0)
+            else if (yer == Yerler.Ben)
             {
                 StartCoroutine(TurBittiKartlariBanaVer(7f));
             }
