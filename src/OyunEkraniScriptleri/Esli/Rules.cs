@@ -1696,8 +1696,7 @@ namespace OyunEkraniScriptleri.Esli
             }
             
             GetComponent<Rpc>().SonOynayanOyuncu = atilanKart.PlayerNo;
-            var saniye = 1f;
-            yield return new WaitForSeconds(saniye);
+            yield return new WaitForSeconds(1f);
             photonView.RPC("BenOynadim", PhotonTargets.All, atilanKart.PlayerNo, atilanKart.Type,
                 atilanKart.No);
             GetComponent<Main>().YzAtilanKartiListedenSil(atilanKart);
@@ -1858,8 +1857,6 @@ namespace OyunEkraniScriptleri.Esli
 
         internal void ZamanDoldu()
         {
-            var sonuc = true;
-            
             if (ElActim)
             {
                 return;
@@ -1890,7 +1887,7 @@ namespace OyunEkraniScriptleri.Esli
                     buyuktenKucugeSirala[0].GetComponent<Card>().No);
                 GetComponent<KartPozisyonlari>().SiraliKartlarimiAl(true);
             }
-            else if (KendiAdimaMi == sonuc)
+            else if (KendiAdimaMi)
             {
                 kartlar = GetComponent<Main>().BenimKartlarim;
 
