@@ -2300,17 +2300,17 @@ namespace OyunEkraniScriptleri.Esli
 
         private IEnumerator TurBittiKartlariBanaVer(float zaman)
         {
-            byte tn = 3;
+            byte ilkKartinSirasi = 3;
             if (EsimElActi)
             {
-                tn = 4;
+                ilkKartinSirasi = 4;
             }
             yield return new WaitForSeconds(1.5f);
             var gecenZaman = 1f;
-            var kart1 = CanvasOyun.transform.GetChild(tn).gameObject;
-            var kart2 = CanvasOyun.transform.GetChild(tn + 1).gameObject;
-            var kart3 = CanvasOyun.transform.GetChild(tn + 2).gameObject;
-            var kart4 = CanvasOyun.transform.GetChild(tn + 3).gameObject; 
+            var kart1 = CanvasOyun.transform.GetChild(ilkKartinSirasi).gameObject;
+            var kart2 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 1).gameObject;
+            var kart3 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 2).gameObject;
+            var kart4 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 3).gameObject; 
             
             kart1.SetActive(false);
             kart1.SetActive(true);
@@ -2368,18 +2368,18 @@ namespace OyunEkraniScriptleri.Esli
 
         private IEnumerator TurBittiKartlariSagaVer(float zaman)
         {
-            byte tn = 3;
+            byte ilkKartinSirasi = 3;
             if (EsimElActi)
             {
-                tn = 4;
+                ilkKartinSirasi = 4;
             }
 
             yield return new WaitForSeconds(1.5f);
             var gecenZaman = 1f;
-            var kart1 = CanvasOyun.transform.GetChild(tn).gameObject;
-            var kart2 = CanvasOyun.transform.GetChild(tn + 1).gameObject;
-            var kart3 = CanvasOyun.transform.GetChild(tn + 2).gameObject;
-            var kart4 = CanvasOyun.transform.GetChild(tn + 3).gameObject;
+            var kart1 = CanvasOyun.transform.GetChild(ilkKartinSirasi).gameObject;
+            var kart2 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 1).gameObject;
+            var kart3 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 2).gameObject;
+            var kart4 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 3).gameObject;
             
             kart1.SetActive(false);
             kart1.SetActive(true);
@@ -2437,18 +2437,18 @@ namespace OyunEkraniScriptleri.Esli
 
         private IEnumerator TurBittiKartlariUsteVer(float zaman)
         {
-            byte tn = 3;
+            byte ilkKartinSirasi = 3;
             if (EsimElActi)
             {
-                tn = 4;
+                ilkKartinSirasi = 4;
             }
 
             yield return new WaitForSeconds(1.5f);
             var gecenZaman = 1f;
-            var kart1 = CanvasOyun.transform.GetChild(tn).gameObject;
-            var kart2 = CanvasOyun.transform.GetChild(tn + 1).gameObject;
-            var kart3 = CanvasOyun.transform.GetChild(tn + 2).gameObject;
-            var kart4 = CanvasOyun.transform.GetChild(tn + 3).gameObject;
+            var kart1 = CanvasOyun.transform.GetChild(ilkKartinSirasi).gameObject;
+            var kart2 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 1).gameObject;
+            var kart3 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 2).gameObject;
+            var kart4 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 3).gameObject;
 
             kart1.SetActive(false);
             kart1.SetActive(true);
@@ -2506,17 +2506,17 @@ namespace OyunEkraniScriptleri.Esli
 
         private IEnumerator TurBittiKartlariSolaVer(float zaman)
         {
-            byte tn = 3;
+            byte ilkKartinSirasi = 3;
             if (EsimElActi)
             {
-                tn = 4;
+                ilkKartinSirasi = 4;
             }
             yield return new WaitForSeconds(1.5f);
             var gecenZaman = 1f;
-            var kart1 = CanvasOyun.transform.GetChild(tn).gameObject;
-            var kart2 = CanvasOyun.transform.GetChild(tn  + 1).gameObject;
-            var kart3 = CanvasOyun.transform.GetChild(tn + 2).gameObject;
-            var kart4 = CanvasOyun.transform.GetChild(tn + 3).gameObject; 
+            var kart1 = CanvasOyun.transform.GetChild(ilkKartinSirasi).gameObject;
+            var kart2 = CanvasOyun.transform.GetChild(ilkKartinSirasi  + 1).gameObject;
+            var kart3 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 2).gameObject;
+            var kart4 = CanvasOyun.transform.GetChild(ilkKartinSirasi + 3).gameObject; 
             
             kart1.SetActive(false);
             kart1.SetActive(true);
