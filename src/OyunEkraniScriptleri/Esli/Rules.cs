@@ -2193,8 +2193,8 @@ namespace OyunEkraniScriptleri.Esli
             for (var i = 0; i < BenimKartlarim.Count; i++)
             {
                 var kart = BenimKartlarim[i];
-                var kartType = kart.GetComponent<Card>();
-                if (kartType.Type == kartTipi && kartType.No == kartNo)
+                var kartDegeri = kart.GetComponent<Card>();
+                if (kartDegeri.Type == kartTipi && kartDegeri.No == kartNo)
                 {
                     atilanKart = kart;
                 }
