@@ -705,8 +705,8 @@ namespace OyunEkraniScriptleri.Esli
             form.AddField("fuid", id);
             form.AddField("cip", cip);
 
-            WWW verionunuGonder = new WWW(url, form);
-            StartCoroutine(CezaCallBack(verionunuGonder));
+            WWW www = new WWW(url, form);
+            StartCoroutine(CezaCallBack(www));
         }
 
         IEnumerator CezaCallBack(WWW www)
@@ -719,16 +719,16 @@ namespace OyunEkraniScriptleri.Esli
         {
             var gelenId = cikanOyuncu.ID;
             byte oyuncuNo;
-            OyuncuProfilleri ops = GetComponent<OyuncuProfilleri>();
-            if (gelenId == ops.Oyuncu1.OyuncuId)
+            OyuncuProfilleri profiller = GetComponent<OyuncuProfilleri>();
+            if (gelenId == profiller.Oyuncu1.OyuncuId)
             {
                 oyuncuNo = 1;
             }
-            else if (gelenId == ops.Oyuncu2.OyuncuId)
+            else if (gelenId == profiller.Oyuncu2.OyuncuId)
             {
                 oyuncuNo = 2;
             }
-            else if (gelenId == ops.Oyuncu3.OyuncuId)
+            else if (gelenId == profiller.Oyuncu3.OyuncuId)
             {
                 oyuncuNo = 3;
             }
@@ -784,39 +784,39 @@ namespace OyunEkraniScriptleri.Esli
             }
             else if (OyunStage)
             {
-                List<Card2> kartlarim = null;
+                List<Card2> yzKartlari = null;
 
                 switch (SimdiOynayacakOyuncu)
                 {
                     case 1:
-                        kartlarim = GetComponent<Main>().Yz1Kartlari;
+                        yzKartlari = GetComponent<Main>().Yz1Kartlari;
                         break;
                     case 2:
-                        kartlarim = GetComponent<Main>().Yz2Kartlari;
+                        yzKartlari = GetComponent<Main>().Yz2Kartlari;
                         break;
                     case 3:
-                        kartlarim = GetComponent<Main>().Yz3Kartlari;
+                        yzKartlari = GetComponent<Main>().Yz3Kartlari;
                         break;
                     case 4:
-                        kartlarim = GetComponent<Main>().Yz4Kartlari;
+                        yzKartlari = GetComponent<Main>().Yz4Kartlari;
                         break;
                 }
 
                 if (GetComponent<Rules>().YerdekiKart1.Type == "bos")
                 {
-                    GetComponent<Rules>().YzBirinciAtan(kartlarim);
+                    GetComponent<Rules>().YzBirinciAtan(yzKartlari);
                 }
                 else if (GetComponent<Rules>().YerdekiKart2.Type == "bos")
                 {
-                    GetComponent<Rules>().YzIkinciAtan(kartlarim);
+                    GetComponent<Rules>().YzIkinciAtan(yzKartlari);
                 }
                 else if (GetComponent<Rules>().YerdekiKart3.Type == "bos")
                 {
-                    GetComponent<Rules>().YzUcuncuAtan(kartlarim);
+                    GetComponent<Rules>().YzUcuncuAtan(yzKartlari);
                 }
                 else if (GetComponent<Rules>().YerdekiKart4.Type == "bos")
                 {
-                    GetComponent<Rules>().YzDorduncuAtan(kartlarim);
+                    GetComponent<Rules>().YzDorduncuAtan(yzKartlari);
                 }
             }
         }
