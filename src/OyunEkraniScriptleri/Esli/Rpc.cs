@@ -209,15 +209,15 @@ namespace OyunEkraniScriptleri.Esli
             {
                 byte pozisyon = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, gonderenId);
 
-                if (pozisyon == 1)
+                if (pozisyon == Yerler.Sag)
                 {
                     GetComponent<IhalePaneli>().SagIhale(no);
                 }
-                else if (pozisyon == 2)
+                else if (pozisyon == Yerler.Ust)
                 {
                     GetComponent<IhalePaneli>().UstIhale(no);
                 }
-                else if (pozisyon == 3)
+                else if (pozisyon == Yerler.Sol)
                 {
                     GetComponent<IhalePaneli>().SolIhale(no);
                 }
@@ -470,10 +470,10 @@ namespace OyunEkraniScriptleri.Esli
                     //açanın arkasından (ekranda görünmeyen) sayaç yayınlamak true kalıyordu
                     switch (Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, ihaleyiKazanan))
                     {
-                        case 1:
+                        case Yerler.Sag:
                             OyuncuSol.transform.GetChild(5).GetComponent<Text>().enabled = false;
                             break;
-                        case 3:
+                        case Yerler.Sol:
                             OyuncuSag.transform.GetChild(5).GetComponent<Text>().enabled = false;
                             break;
                     }
