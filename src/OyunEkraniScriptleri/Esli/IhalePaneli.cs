@@ -240,22 +240,22 @@ namespace OyunEkraniScriptleri.Esli
 				string[] parcala = UstIhaleText.text.Split('/');
 				string deger1 = parcala[0];
 				string deger2 = parcala[1];
-				byte milyon = System.Convert.ToByte(deger1);
-				byte bin = System.Convert.ToByte(deger2);
-				milyon++;
-				UstIhaleText.text = milyon.ToString() + "/" + bin.ToString();
-				BenIhaleText.text = milyon.ToString() + "/" + bin.ToString();
+				byte alinan = System.Convert.ToByte(deger1);
+				byte gereken = System.Convert.ToByte(deger2);
+				alinan++;
+				UstIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
+				BenIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
 			}
 			else
 			{
 				string[] bolunmus = SagIhaleText.text.Split('/');
 				string deger1 = bolunmus[0];
 				string deger2 = bolunmus[1];
-				byte milyon = System.Convert.ToByte(deger1);
-				byte bin = System.Convert.ToByte(deger2);
-				milyon++;
-				SagIhaleText.text = milyon.ToString() + "/" + bin.ToString();
-				SolIhaleText.text = milyon.ToString() + "/" + bin.ToString();
+				byte alinan = System.Convert.ToByte(deger1);
+				byte gereken = System.Convert.ToByte(deger2);
+				alinan++;
+				SagIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
+				SolIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
 			}
 		}
 
@@ -602,7 +602,7 @@ namespace OyunEkraniScriptleri.Esli
 				case 4 : kartlarim = GetComponent<Main>().Yz4Kartlari; break;
 			}
 			
-			byte KirkDort = 0;
+			byte kacBuyukKart = 0;
 			byte MacaSayisi = 0;
 			byte KupaSayisi = 0;
 			byte KaroSayisi = 0;
@@ -613,7 +613,7 @@ namespace OyunEkraniScriptleri.Esli
 				Card2 item = kartlarim[i];
 				if(item.No > 11)
 				{
-					KirkDort++;
+					kacBuyukKart++;
 				}
 				switch (item.Type)
 				{
@@ -632,13 +632,13 @@ namespace OyunEkraniScriptleri.Esli
 				}
 			}
 			// onlu sayisi 3 ten fazlaysa
-			if (KirkDort > 3)
+			if (kacBuyukKart > 3)
 			{
 				int EnCokHangiRenk = Mathf.Max(Mathf.Max(Mathf.Max(KupaSayisi, MacaSayisi), KaroSayisi), SinekSayisi);
 				// en cok hangi renkten varsa onun:
 				if (EnCokHangiRenk > 4)
 				{
-					byte eltenYokSayisi = 0;
+					byte uzunRenkteBuyukKart = 0;
 					if (EnCokHangiRenk == MacaSayisi)
 					{
 						for (int i = 0; i < kartlarim.Count; i++)
@@ -646,7 +646,7 @@ namespace OyunEkraniScriptleri.Esli
 							Card2 item = kartlarim[i];
 							if (item.Type == Maca && item.No > 11)
 							{
-								eltenYokSayisi++;
+								uzunRenkteBuyukKart++;
 							}
 						}
 					}
@@ -657,7 +657,7 @@ namespace OyunEkraniScriptleri.Esli
 							Card2 item = kartlarim[i];
 							if (item.Type == Karo && item.No > 11)
 							{
-								eltenYokSayisi++;
+								uzunRenkteBuyukKart++;
 							}
 						}
 					}
@@ -668,7 +668,7 @@ namespace OyunEkraniScriptleri.Esli
 							Card2 item = kartlarim[i];
 							if (item.Type == Sinek && item.No > 11)
 							{
-								eltenYokSayisi++;
+								uzunRenkteBuyukKart++;
 							}
 						}
 					}
@@ -679,11 +679,11 @@ namespace OyunEkraniScriptleri.Esli
 							Card2 item = kartlarim[i];
 							if (item.Type == Kupa && item.No > 11)
 							{
-								eltenYokSayisi++;
+								uzunRenkteBuyukKart++;
 							}
 						}
 					}
-					if(eltenYokSayisi > 1)
+					if(uzunRenkteBuyukKart > 1)
 					{
 						EnCokHangiRenk += 3;
 						StartCoroutine(YzYerineIhaleGonder(EnCokHangiRenk, kim));
