@@ -71,16 +71,16 @@ namespace OyunEkraniScriptleri.Esli
 					YzYerineIhaleSec(IhaleyeBaslayacakOyuncu);
 				}
 				
-				byte Neresi = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, IhaleyeBaslayacakOyuncu);
-				if (Neresi == 1)
+				byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, IhaleyeBaslayacakOyuncu);
+				if (yer == Yerler.Sag)
 				{
 					SaatSag.SetActive(true);
 				}
-				else if (Neresi == 2)
+				else if (yer == Yerler.Ust)
 				{
 					SaatUst.SetActive(true);
 				}
-				else if (Neresi == 3)
+				else if (yer == Yerler.Sol)
 				{
 					SaatSol.SetActive(true);
 				}
@@ -120,20 +120,20 @@ namespace OyunEkraniScriptleri.Esli
 			GetComponent<Rpc>().BaglantiHatasiInvokeBaslat();
 			
 			SaatSesiObjesi.GetComponent<AudioSource>().Stop();
-			byte Neresi = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, no);
-			switch (Neresi)
+			byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, no);
+			switch (yer)
 			{
-				case 1:
+				case Yerler.Sag:
 					SaatSag.SetActive(true);
 					SaatSol.SetActive(false);
 					SaatUst.SetActive(false);
 					break;
-				case 2:
+				case Yerler.Ust:
 					SaatUst.SetActive(true);
 					SaatSag.SetActive(false);
 					SaatSol.SetActive(false);
 					break;
-				case 3:
+				case Yerler.Sol:
 					SaatSol.SetActive(true);
 					SaatSag.SetActive(false);
 					SaatUst.SetActive(false);
