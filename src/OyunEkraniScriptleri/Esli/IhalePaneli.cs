@@ -700,8 +700,7 @@ namespace OyunEkraniScriptleri.Esli
 				}
 				else
 				{
-					byte no = 0;
-					StartCoroutine(YzYerineIhaleGonder(no, kim));
+					StartCoroutine(YzYerineIhaleGonder(0, kim));
 				}
 			}
 			else
@@ -716,8 +715,7 @@ namespace OyunEkraniScriptleri.Esli
 				}
 				else
 				{
-					byte no = 0;
-					StartCoroutine(YzYerineIhaleGonder(no, kim));
+					StartCoroutine(YzYerineIhaleGonder(0, kim));
 				}
 			}
 		}
