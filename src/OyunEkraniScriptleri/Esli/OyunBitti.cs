@@ -210,8 +210,8 @@ namespace OyunEkraniScriptleri.Esli
                 if (kullaniciIhalesi >= alinmasiGerekenIhale)
                 {
                     KazandigimCip = kullaniciIhalesi * cipEl;
-                    int m = Mathf.Max(o1AlinanIhale, o2AlinanIhale, o3AlinanIhale, o4AlinanIhale);
-                    if (m == kullaniciIhalesi)
+                    int enYuksekIhale = Mathf.Max(o1AlinanIhale, o2AlinanIhale, o3AlinanIhale, o4AlinanIhale);
+                    if (enYuksekIhale == kullaniciIhalesi)
                     {
                         Kazandim = true;
                     }
@@ -227,8 +227,8 @@ namespace OyunEkraniScriptleri.Esli
                 if (kullaniciIhalesi >= 2)
                 {
                     KazandigimCip = kullaniciIhalesi * cipEl;
-                    int m = Mathf.Max(o1AlinanIhale, o2AlinanIhale, o3AlinanIhale, o4AlinanIhale);
-                    if (m == kullaniciIhalesi)
+                    int enYuksekIhale = Mathf.Max(o1AlinanIhale, o2AlinanIhale, o3AlinanIhale, o4AlinanIhale);
+                    if (enYuksekIhale == kullaniciIhalesi)
                     {
                         Kazandim = true;
                     }
