@@ -177,31 +177,31 @@ namespace OyunEkraniScriptleri.Esli
 			// read after this wait, so any movement made by other code during it becomes the
 			// starting point.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			// The row height is taken from KartEsiminMi as it was when the coroutine started.
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// Spacing is 105 for eight to twelve cards, 110 for five to seven, and 120 for two to
 			// four. Each count has its own left edge, so the midpoints drift slightly between
 			// counts.
-			Vector2 targetPos = new Vector2(-569f, num);
-			Vector2 targetPos2 = new Vector2(-464f, num);
-			Vector2 targetPos3 = new Vector2(-359f, num);
-			Vector2 targetPos4 = new Vector2(-254f, num);
-			Vector2 targetPos5 = new Vector2(-149f, num);
-			Vector2 targetPos6 = new Vector2(-44f, num);
-			Vector2 targetPos7 = new Vector2(61f, num);
-			Vector2 targetPos8 = new Vector2(166f, num);
-			Vector2 targetPos9 = new Vector2(271f, num);
-			Vector2 targetPos10 = new Vector2(376f, num);
-			Vector2 targetPos11 = new Vector2(481f, num);
-			Vector2 targetPos12 = new Vector2(586f, num);
+			Vector2 targetPos = new Vector2(-569f, targetY);
+			Vector2 targetPos2 = new Vector2(-464f, targetY);
+			Vector2 targetPos3 = new Vector2(-359f, targetY);
+			Vector2 targetPos4 = new Vector2(-254f, targetY);
+			Vector2 targetPos5 = new Vector2(-149f, targetY);
+			Vector2 targetPos6 = new Vector2(-44f, targetY);
+			Vector2 targetPos7 = new Vector2(61f, targetY);
+			Vector2 targetPos8 = new Vector2(166f, targetY);
+			Vector2 targetPos9 = new Vector2(271f, targetY);
+			Vector2 targetPos10 = new Vector2(376f, targetY);
+			Vector2 targetPos11 = new Vector2(481f, targetY);
+			Vector2 targetPos12 = new Vector2(586f, targetY);
 			// Assumes the list still holds at least twelve cards. Each RectTransform is looked up
 			// once here instead of on every frame.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
@@ -274,27 +274,27 @@ namespace OyunEkraniScriptleri.Esli
 			// During this pause the cards stay where they were and can still be moved by other
 			// code.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// The sixth card, at index 5, lands at x = 10, the middle slot of the eleven.
-			Vector2 targetPos = new Vector2(-515f, num);
-			Vector2 targetPos2 = new Vector2(-410f, num);
-			Vector2 targetPos3 = new Vector2(-305f, num);
-			Vector2 targetPos4 = new Vector2(-200f, num);
-			Vector2 targetPos5 = new Vector2(-95f, num);
-			Vector2 targetPos6 = new Vector2(10f, num);
-			Vector2 targetPos7 = new Vector2(115f, num);
-			Vector2 targetPos8 = new Vector2(220f, num);
-			Vector2 targetPos9 = new Vector2(325f, num);
-			Vector2 targetPos10 = new Vector2(430f, num);
-			Vector2 targetPos11 = new Vector2(535f, num);
+			Vector2 targetPos = new Vector2(-515f, targetY);
+			Vector2 targetPos2 = new Vector2(-410f, targetY);
+			Vector2 targetPos3 = new Vector2(-305f, targetY);
+			Vector2 targetPos4 = new Vector2(-200f, targetY);
+			Vector2 targetPos5 = new Vector2(-95f, targetY);
+			Vector2 targetPos6 = new Vector2(10f, targetY);
+			Vector2 targetPos7 = new Vector2(115f, targetY);
+			Vector2 targetPos8 = new Vector2(220f, targetY);
+			Vector2 targetPos9 = new Vector2(325f, targetY);
+			Vector2 targetPos10 = new Vector2(430f, targetY);
+			Vector2 targetPos11 = new Vector2(535f, targetY);
 			// Throws if the list has fewer than eleven entries. The dispatcher only sends a list
 			// whose count is exactly eleven.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
@@ -352,27 +352,27 @@ namespace OyunEkraniScriptleri.Esli
 			float gecenZaman = 0f;
 			bool kartEsiminMi = this.KartEsiminMi;
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			// A true flag gives the row at y 391, and false gives the row at y -422.3.
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// The fifth and sixth cards sit at -37 and 68, either side of the midpoint at 15.5.
-			Vector2 targetPos = new Vector2(-457f, num);
-			Vector2 targetPos2 = new Vector2(-352f, num);
-			Vector2 targetPos3 = new Vector2(-247f, num);
-			Vector2 targetPos4 = new Vector2(-142f, num);
-			Vector2 targetPos5 = new Vector2(-37f, num);
-			Vector2 targetPos6 = new Vector2(68f, num);
-			Vector2 targetPos7 = new Vector2(173f, num);
-			Vector2 targetPos8 = new Vector2(278f, num);
-			Vector2 targetPos9 = new Vector2(383f, num);
-			Vector2 targetPos10 = new Vector2(488f, num);
+			Vector2 targetPos = new Vector2(-457f, targetY);
+			Vector2 targetPos2 = new Vector2(-352f, targetY);
+			Vector2 targetPos3 = new Vector2(-247f, targetY);
+			Vector2 targetPos4 = new Vector2(-142f, targetY);
+			Vector2 targetPos5 = new Vector2(-37f, targetY);
+			Vector2 targetPos6 = new Vector2(68f, targetY);
+			Vector2 targetPos7 = new Vector2(173f, targetY);
+			Vector2 targetPos8 = new Vector2(278f, targetY);
+			Vector2 targetPos9 = new Vector2(383f, targetY);
+			Vector2 targetPos10 = new Vector2(488f, targetY);
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
 			RectTransform krt3 = siraliKartlarim[2].GetComponent<RectTransform>();
@@ -428,25 +428,25 @@ namespace OyunEkraniScriptleri.Esli
 			// WaitForSeconds uses scaled time, so a Time.timeScale of 0 would hold the cards here
 			// indefinitely.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
-			Vector2 targetPos = new Vector2(-400f, num);
-			Vector2 targetPos2 = new Vector2(-295f, num);
-			Vector2 targetPos3 = new Vector2(-190f, num);
-			Vector2 targetPos4 = new Vector2(-85f, num);
+			Vector2 targetPos = new Vector2(-400f, targetY);
+			Vector2 targetPos2 = new Vector2(-295f, targetY);
+			Vector2 targetPos3 = new Vector2(-190f, targetY);
+			Vector2 targetPos4 = new Vector2(-85f, targetY);
 			// Middle slot of the nine: the card at index 4.
-			Vector2 targetPos5 = new Vector2(20f, num);
-			Vector2 targetPos6 = new Vector2(125f, num);
-			Vector2 targetPos7 = new Vector2(230f, num);
-			Vector2 targetPos8 = new Vector2(335f, num);
-			Vector2 targetPos9 = new Vector2(440f, num);
+			Vector2 targetPos5 = new Vector2(20f, targetY);
+			Vector2 targetPos6 = new Vector2(125f, targetY);
+			Vector2 targetPos7 = new Vector2(230f, targetY);
+			Vector2 targetPos8 = new Vector2(335f, targetY);
+			Vector2 targetPos9 = new Vector2(440f, targetY);
 			// Nine RectTransforms are fetched, matching the count the dispatcher checked.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -497,24 +497,24 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// Nothing moves for 0.3 seconds after the sort.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
-			Vector2 targetPos = new Vector2(-351f, num);
-			Vector2 targetPos2 = new Vector2(-246f, num);
-			Vector2 targetPos3 = new Vector2(-141f, num);
+			Vector2 targetPos = new Vector2(-351f, targetY);
+			Vector2 targetPos2 = new Vector2(-246f, targetY);
+			Vector2 targetPos3 = new Vector2(-141f, targetY);
 			// The fourth card lands at x = -36 and the fifth at 69.
-			Vector2 targetPos4 = new Vector2(-36f, num);
-			Vector2 targetPos5 = new Vector2(69f, num);
-			Vector2 targetPos6 = new Vector2(174f, num);
-			Vector2 targetPos7 = new Vector2(279f, num);
-			Vector2 targetPos8 = new Vector2(384f, num);
+			Vector2 targetPos4 = new Vector2(-36f, targetY);
+			Vector2 targetPos5 = new Vector2(69f, targetY);
+			Vector2 targetPos6 = new Vector2(174f, targetY);
+			Vector2 targetPos7 = new Vector2(279f, targetY);
+			Vector2 targetPos8 = new Vector2(384f, targetY);
 			// Each card's RectTransform is looked up once here instead of on every frame.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -564,24 +564,24 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// Both row heights are chosen only after this pause.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// From seven cards down to five, the spacing is 110 instead of 105.
-			Vector2 targetPos = new Vector2(-323f, num);
-			Vector2 targetPos2 = new Vector2(-213f, num);
-			Vector2 targetPos3 = new Vector2(-103f, num);
+			Vector2 targetPos = new Vector2(-323f, targetY);
+			Vector2 targetPos2 = new Vector2(-213f, targetY);
+			Vector2 targetPos3 = new Vector2(-103f, targetY);
 			// Middle slot of seven: the card at index 3 lands at x = 7.
-			Vector2 targetPos4 = new Vector2(7f, num);
-			Vector2 targetPos5 = new Vector2(117f, num);
-			Vector2 targetPos6 = new Vector2(227f, num);
-			Vector2 targetPos7 = new Vector2(337f, num);
+			Vector2 targetPos4 = new Vector2(7f, targetY);
+			Vector2 targetPos5 = new Vector2(117f, targetY);
+			Vector2 targetPos6 = new Vector2(227f, targetY);
+			Vector2 targetPos7 = new Vector2(337f, targetY);
 			// Needs exactly seven entries in the sorted list.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -628,22 +628,22 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// The cards keep their current positions during this pause.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// The third and fourth cards sit at -49 and 61, either side of the midpoint at 6.
-			Vector2 targetPos = new Vector2(-269f, num);
-			Vector2 targetPos2 = new Vector2(-159f, num);
-			Vector2 targetPos3 = new Vector2(-49f, num);
-			Vector2 targetPos4 = new Vector2(61f, num);
-			Vector2 targetPos5 = new Vector2(171f, num);
-			Vector2 targetPos6 = new Vector2(281f, num);
+			Vector2 targetPos = new Vector2(-269f, targetY);
+			Vector2 targetPos2 = new Vector2(-159f, targetY);
+			Vector2 targetPos3 = new Vector2(-49f, targetY);
+			Vector2 targetPos4 = new Vector2(61f, targetY);
+			Vector2 targetPos5 = new Vector2(171f, targetY);
+			Vector2 targetPos6 = new Vector2(281f, targetY);
 			// Index order here matches the sort order, so the leftmost slot gets the first suit's
 			// highest No.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
@@ -686,22 +686,22 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// Waits in scaled time before reading positions.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// Five cards still use the 110 spacing. The switch to 120 happens at four.
-			Vector2 targetPos = new Vector2(-215f, num);
-			Vector2 targetPos2 = new Vector2(-105f, num);
+			Vector2 targetPos = new Vector2(-215f, targetY);
+			Vector2 targetPos2 = new Vector2(-105f, targetY);
 			// The card at index 2 is the centre card, at x = 5.
-			Vector2 targetPos3 = new Vector2(5f, num);
-			Vector2 targetPos4 = new Vector2(115f, num);
-			Vector2 targetPos5 = new Vector2(225f, num);
+			Vector2 targetPos3 = new Vector2(5f, targetY);
+			Vector2 targetPos4 = new Vector2(115f, targetY);
+			Vector2 targetPos5 = new Vector2(225f, targetY);
 			// Five lookups, one per slot.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -741,20 +741,20 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// Positions stay put for this 0.3 second pause.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// From four cards down to two, the spacing is 120.
-			Vector2 targetPos = new Vector2(-188f, num);
-			Vector2 targetPos2 = new Vector2(-68f, num);
-			Vector2 targetPos3 = new Vector2(52f, num);
-			Vector2 targetPos4 = new Vector2(172f, num);
+			Vector2 targetPos = new Vector2(-188f, targetY);
+			Vector2 targetPos2 = new Vector2(-68f, targetY);
+			Vector2 targetPos3 = new Vector2(52f, targetY);
+			Vector2 targetPos4 = new Vector2(172f, targetY);
 			// Index 0 takes the leftmost slot at -188.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -790,20 +790,20 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// The row height is read after this wait, so a later flag change still counts.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// The left card is 120 units left of the centre slot.
-			Vector2 targetPos = new Vector2(-129f, num);
+			Vector2 targetPos = new Vector2(-129f, targetY);
 			// The centre slot at -9 is the same x the single-card layout uses.
-			Vector2 targetPos2 = new Vector2(-9f, num);
-			Vector2 targetPos3 = new Vector2(111f, num);
+			Vector2 targetPos2 = new Vector2(-9f, targetY);
+			Vector2 targetPos3 = new Vector2(111f, targetY);
 			// Needs three entries in the list.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -836,18 +836,18 @@ namespace OyunEkraniScriptleri.Esli
 			bool kartEsiminMi = this.KartEsiminMi;
 			// Nothing moves during this pause.
 			yield return new WaitForSeconds(0.3f);
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// The higher card in the sort order goes on the left.
-			Vector2 targetPos = new Vector2(-70f, num);
-			Vector2 targetPos2 = new Vector2(50f, num);
+			Vector2 targetPos = new Vector2(-70f, targetY);
+			Vector2 targetPos2 = new Vector2(50f, targetY);
 			// Expects exactly two cards.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
 			RectTransform krt2 = siraliKartlarim[1].GetComponent<RectTransform>();
@@ -879,17 +879,17 @@ namespace OyunEkraniScriptleri.Esli
 			yield return new WaitForSeconds(0.3f);
 			// The row height again comes from KartEsiminMi as it was at the start, not from a
 			// parameter.
-			float num;
+			float targetY;
 			if (kartEsiminMi)
 			{
-				num = 391f;
+				targetY = 391f;
 			}
 			else
 			{
-				num = -422.3f;
+				targetY = -422.3f;
 			}
 			// Centred on the same x as the middle of the three-card row.
-			Vector2 targetPos = new Vector2(-9f, num);
+			Vector2 targetPos = new Vector2(-9f, targetY);
 			// Needs one entry. An empty list never reaches here, because the dispatcher ignores a
 			// count of zero.
 			RectTransform krt = siraliKartlarim[0].GetComponent<RectTransform>();
