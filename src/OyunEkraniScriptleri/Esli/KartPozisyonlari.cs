@@ -54,61 +54,61 @@ namespace OyunEkraniScriptleri.Esli
 			// pass must reach the same cards to put the words back.
 			for (int i = 0; i < this.Kartlar.Count; i++)
 			{
-				GameObject gameObject = this.Kartlar[i];
+				GameObject kart = this.Kartlar[i];
 				// These are separate if statements, not else-ifs. That is harmless here because no
 				// key written equals a word tested further down, so each card is renamed at most
 				// once. A Type matching none of the four words is left unchanged and sorts against
 				// the keys by its own string value.
-				if (gameObject.GetComponent<Card>().Type == "maca")
+				if (kart.GetComponent<Card>().Type == "maca")
 				{
-					gameObject.GetComponent<Card>().Type = "a";
+					kart.GetComponent<Card>().Type = "a";
 				}
-				if (gameObject.GetComponent<Card>().Type == "karo")
+				if (kart.GetComponent<Card>().Type == "karo")
 				{
-					gameObject.GetComponent<Card>().Type = "d";
+					kart.GetComponent<Card>().Type = "d";
 				}
-				if (gameObject.GetComponent<Card>().Type == "kupa")
+				if (kart.GetComponent<Card>().Type == "kupa")
 				{
-					gameObject.GetComponent<Card>().Type = "b";
+					kart.GetComponent<Card>().Type = "b";
 				}
-				if (gameObject.GetComponent<Card>().Type == "sinek")
+				if (kart.GetComponent<Card>().Type == "sinek")
 				{
-					gameObject.GetComponent<Card>().Type = "c";
+					kart.GetComponent<Card>().Type = "c";
 				}
 			}
 			// Orders by the letter key ascending, then by No descending, so the highest No in a
 			// suit comes first. For example, kupa 9, maca 3, kupa 7 become keys b 9, a 3, b 7 and
 			// sort to maca 3, kupa 9, kupa 7. OrderBy is stable, so cards with the same key and No
 			// keep their order from the Main list.
-			List<GameObject> list = (from a in this.Kartlar
+			List<GameObject> siraliKartlarim = (from a in this.Kartlar
 			orderby a.GetComponent<Card>().Type, a.GetComponent<Card>().No descending
 			select a).ToList<GameObject>();
 			// The second pass walks the sorted list, which holds the same card objects, and maps
 			// every key back to its suit word. Both passes run inside one call with no yield
 			// between them, so other components never see the letter keys across a frame.
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < siraliKartlarim.Count; j++)
 			{
-				GameObject gameObject2 = list[j];
-				if (gameObject2.GetComponent<Card>().Type == "a")
+				GameObject kart = siraliKartlarim[j];
+				if (kart.GetComponent<Card>().Type == "a")
 				{
-					gameObject2.GetComponent<Card>().Type = "maca";
+					kart.GetComponent<Card>().Type = "maca";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "d")
+				if (kart.GetComponent<Card>().Type == "d")
 				{
-					gameObject2.GetComponent<Card>().Type = "karo";
+					kart.GetComponent<Card>().Type = "karo";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "b")
+				if (kart.GetComponent<Card>().Type == "b")
 				{
-					gameObject2.GetComponent<Card>().Type = "kupa";
+					kart.GetComponent<Card>().Type = "kupa";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "c")
+				if (kart.GetComponent<Card>().Type == "c")
 				{
-					gameObject2.GetComponent<Card>().Type = "sinek";
+					kart.GetComponent<Card>().Type = "sinek";
 				}
 			}
 			// The sorted list is the only link between the sort and the coroutine. The coroutine
 			// indexes it by position, so index 0 ends up in the first target slot.
-			this.KacKartimKaldiHesapla(list);
+			this.KacKartimKaldiHesapla(siraliKartlarim);
 		}
 
 		/// <summary>
@@ -923,57 +923,57 @@ namespace OyunEkraniScriptleri.Esli
 			// that the sort below groups the suits as maca, kupa, sinek, karo.
 			for (int i = 0; i < this.AcaninKartlari.Count; i++)
 			{
-				GameObject gameObject = this.AcaninKartlari[i];
+				GameObject kart = this.AcaninKartlari[i];
 				// Independent ifs again. A renamed card cannot match a later test, because no key
 				// equals a suit word.
-				if (gameObject.GetComponent<Card>().Type == "maca")
+				if (kart.GetComponent<Card>().Type == "maca")
 				{
-					gameObject.GetComponent<Card>().Type = "a";
+					kart.GetComponent<Card>().Type = "a";
 				}
-				if (gameObject.GetComponent<Card>().Type == "karo")
+				if (kart.GetComponent<Card>().Type == "karo")
 				{
-					gameObject.GetComponent<Card>().Type = "d";
+					kart.GetComponent<Card>().Type = "d";
 				}
-				if (gameObject.GetComponent<Card>().Type == "kupa")
+				if (kart.GetComponent<Card>().Type == "kupa")
 				{
-					gameObject.GetComponent<Card>().Type = "b";
+					kart.GetComponent<Card>().Type = "b";
 				}
-				if (gameObject.GetComponent<Card>().Type == "sinek")
+				if (kart.GetComponent<Card>().Type == "sinek")
 				{
-					gameObject.GetComponent<Card>().Type = "c";
+					kart.GetComponent<Card>().Type = "c";
 				}
 			}
 			// Key ascending, then No descending. The result is a new list, and AcaninKartlari
 			// itself keeps its order.
-			List<GameObject> list = (from a in this.AcaninKartlari
+			List<GameObject> acaninSiraliKartlari = (from a in this.AcaninKartlari
 			orderby a.GetComponent<Card>().Type, a.GetComponent<Card>().No descending
 			select a).ToList<GameObject>();
 			// Puts back the suit words before the method returns, so no frame ever sees the letter
 			// keys.
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < acaninSiraliKartlari.Count; j++)
 			{
-				GameObject gameObject2 = list[j];
+				GameObject kart = acaninSiraliKartlari[j];
 				// Walks the sorted list, which holds the same Card components that were renamed
 				// above.
-				if (gameObject2.GetComponent<Card>().Type == "a")
+				if (kart.GetComponent<Card>().Type == "a")
 				{
-					gameObject2.GetComponent<Card>().Type = "maca";
+					kart.GetComponent<Card>().Type = "maca";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "d")
+				if (kart.GetComponent<Card>().Type == "d")
 				{
-					gameObject2.GetComponent<Card>().Type = "karo";
+					kart.GetComponent<Card>().Type = "karo";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "b")
+				if (kart.GetComponent<Card>().Type == "b")
 				{
-					gameObject2.GetComponent<Card>().Type = "kupa";
+					kart.GetComponent<Card>().Type = "kupa";
 				}
-				if (gameObject2.GetComponent<Card>().Type == "c")
+				if (kart.GetComponent<Card>().Type == "c")
 				{
-					gameObject2.GetComponent<Card>().Type = "sinek";
+					kart.GetComponent<Card>().Type = "sinek";
 				}
 			}
 			// yer reaches the coroutine unchanged. Only 0 and 1 have layouts.
-			this.AcaninKacKartiKaldiHesapla(list, yer);
+			this.AcaninKacKartiKaldiHesapla(acaninSiraliKartlari, yer);
 		}
 
 		/// <summary>
