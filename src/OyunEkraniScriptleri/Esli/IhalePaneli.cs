@@ -237,22 +237,18 @@ namespace OyunEkraniScriptleri.Esli
 			}
 			if (Esler.BizMiyiz(kazananOyuncu, GetComponent<Main>().Biz))
 			{
-				string[] parcala = UstIhaleText.text.Split('/');
-				string deger1 = parcala[0];
-				string deger2 = parcala[1];
-				byte alinan = System.Convert.ToByte(deger1);
-				byte gereken = System.Convert.ToByte(deger2);
+				string[] parcalar = UstIhaleText.text.Split('/');
+				byte alinan = System.Convert.ToByte(parcalar[0]);
+				byte gereken = System.Convert.ToByte(parcalar[1]);
 				alinan++;
 				UstIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
 				BenIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
 			}
 			else
 			{
-				string[] bolunmus = SagIhaleText.text.Split('/');
-				string deger1 = bolunmus[0];
-				string deger2 = bolunmus[1];
-				byte alinan = System.Convert.ToByte(deger1);
-				byte gereken = System.Convert.ToByte(deger2);
+				string[] parcalar = SagIhaleText.text.Split('/');
+				byte alinan = System.Convert.ToByte(parcalar[0]);
+				byte gereken = System.Convert.ToByte(parcalar[1]);
 				alinan++;
 				SagIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
 				SolIhaleText.text = alinan.ToString() + "/" + gereken.ToString();
