@@ -54,7 +54,7 @@ namespace OyunEkraniScriptleri.Esli
             List<GameObject> sirali = (esimAciyor ? EsiminKartlari : AcaninKartlari)
                 .OrderBy(k => renkler.IndexOf(k.GetComponent<Card>().Type)).ThenByDescending(k => k.GetComponent<Card>().No).ToList();
             // Sağdaki açanın kartları 0, soldakinin 1 numaralı tarafa dizilir.
-            byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, AcaninNumarasi) == 1 ? (byte)0 : (byte)1;
+            byte yer = Yerler.Neremde(GetComponent<OyuncuProfilleri>().BenKacinciOyuncuyum, AcaninNumarasi) == Yerler.Sag ? (byte)0 : (byte)1;
             for (int i = 0; i < sirali.Count; i++)
             {
                 Vector2 konum;
